@@ -39,7 +39,7 @@ public class ShieldAction : MonoBehaviour {
 	
 	private bool taoreFlag = false;
 
-	private bool shieldDown = false;
+	public bool shieldDown = false;
 
 	private float distantToPlayer;
 	

@@ -159,7 +159,7 @@ public class PlayerActionLeg: MonoBehaviour {
 	}
 	
 	// 脚部特殊能力
-	void Neneki(){
+	public void Neneki(){
 		audio.PlayOneShot(slowDown);
 		if(!nenekiFlag){
 			betobetoIns=(Transform)Instantiate(betobeto, transform.position, transform.rotation);

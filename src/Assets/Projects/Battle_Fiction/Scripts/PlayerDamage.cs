@@ -23,7 +23,7 @@ public class PlayerDamage: MonoBehaviour {
 		}	
 
 	// ダメージ処理
-	void ApplyDamage (int damage) {
+	public void ApplyDamage (int damage) {
 		audio.PlayOneShot(damageSound);
 		if(playerHitPoints <= 0) return;
 		playerHitPoints -= damage;
