@@ -2,6 +2,7 @@
 // Unity scene would hold, with the project's components and their inspector values.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 
 public static class Scenes
@@ -15,6 +16,8 @@ public static class Scenes
 		{
 			case "GameMenu": build = GameMenu; break;
 			case "GMRetry": build = GMRetry; break;
+			case "0": build = Level0; break;
+			case "1": build = Level1; break;
 		}
 		if (build == null)
 			return null;
@@ -30,6 +33,203 @@ public static class Scenes
 		T o = new T();
 		o.name = name;
 		return o;
+	}
+
+	static Transform fire;
+	static Transform selfBomb;
+
+	static GameObject Prefab(string name)
+	{
+		GameObject go = new GameObject(name);
+		go.prefab = true;
+		return go;
+	}
+
+	static GameObject Child(GameObject parent, string name, Vector3 localPosition)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		go.transform.localPosition = localPosition;
+		return go;
+	}
+
+	static BoxCollider Box(GameObject go, Vector3 size, bool trigger)
+	{
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = size;
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	static Rigidbody Body(GameObject go, bool kinematic)
+	{
+		Rigidbody body = go.AddComponent<Rigidbody>();
+		body.isKinematic = kinematic;
+		return body;
+	}
+
+	// The inspector's values that every scene sets alike: blank clips, skins and textures, the object's
+	// own components, and the shared explosion prefabs.
+	static T Inspector<T>(T b) where T : MonoBehaviour
+	{
+		foreach (FieldInfo f in b.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+		{
+			if (f.GetValue(b) != null || f.FieldType.IsValueType)
+				continue;
+			if (f.FieldType == typeof(AudioClip))
+				f.SetValue(b, Blank<AudioClip>(f.Name));
+			else if (f.FieldType == typeof(GUISkin))
+				f.SetValue(b, Blank<GUISkin>(f.Name));
+			else if (f.FieldType == typeof(Texture2D))
+				f.SetValue(b, Blank<Texture2D>(f.Name));
+			else if (f.FieldType == typeof(Transform) && f.Name == "fireParticle")
+				f.SetValue(b, fire);
+			else if (f.FieldType == typeof(Transform) && f.Name == "selfBombParticle")
+				f.SetValue(b, selfBomb);
+			else if (typeof(Component).IsAssignableFrom(f.FieldType) && f.FieldType != typeof(Transform))
+				f.SetValue(b, b.GetComponent(f.FieldType));
+		}
+		return b;
+	}
+
+	static Transform Particle<T>(string name) where T : MonoBehaviour
+	{
+		GameObject go = Prefab(name);
+		go.AddComponent<T>();
+		return go.transform;
+	}
+
+	static GameObject Enemy<T>(string name, float cameraHeight, bool kinematic) where T : MonoBehaviour
+	{
+		GameObject go = Prefab(name);
+		Box(go, new Vector3(1.5f, 2, 1.5f), true);
+		Body(go, kinematic);
+		go.AddComponent<AudioSource>();
+		GameObject eye = Child(go, "Camera", new Vector3(0, cameraHeight, 0));
+		eye.AddComponent<Camera>();
+		eye.AddComponent<CameraRect>();
+		eye.AddComponent<CameraLookAt>();
+		Inspector(go.AddComponent<T>());
+		return go;
+	}
+
+	static Transform Walker(string name, float moveSpeed)
+	{
+		enemybehavier e = Enemy<enemybehavier>(name, 0.5f, true).GetComponent<enemybehavier>();
+		e.moveSpeed = moveSpeed;
+		e.extraSpeed = 1;
+		return e.transform;
+	}
+
+	static Transform Afro()
+	{
+		GameObject go = Enemy<Afrobehavier>("Afro", 0.5f, true);
+		GameObject head = Child(go, "AfroHead", new Vector3(0, 1.3f, 0));
+		Inspector(head.AddComponent<Afro>()).boxC = Box(head, new Vector3(1.5f, 1, 1.5f), true);
+		return go.transform;
+	}
+
+	static Transform Tower()
+	{
+		GameObject go = Enemy<TowerAction>("Tower", 1, true);
+		go.GetComponent<BoxCollider>().size = new Vector3(1.5f, 1, 1.5f);
+		TowerAction tower = go.GetComponent<TowerAction>();
+		TowerTopDamage top = Inspector(go.AddComponent<TowerTopDamage>());
+		tower.enemyDamage = top;
+		top.enemyAction = tower;
+		tower.childCam = go.GetComponentInChildren(typeof(Camera)).transform;
+		for (int i = 1; i <= 2; i++)
+		{
+			GameObject part = Child(go, i == 1 ? "TowerMiddle" : "TowerUnder", new Vector3(0, -i, 0));
+			Box(part, new Vector3(1.5f, 1, 1.5f), true);
+			Body(part, true);
+			part.AddComponent<AudioSource>();
+			Inspector(part.AddComponent<TowerUnderDamage>()).towerParent = go.transform;
+			if (i == 1)
+				tower.towerMid = Inspector(part.AddComponent<TowerMiddleAction>()).transform;
+		}
+		return go.transform;
+	}
+
+	static Transform Beam()
+	{
+		GameObject go = Prefab("Beam");
+		go.tag = "Shoot0";
+		go.AddComponent<LineRenderer>();
+		Box(go, new Vector3(0.5f, 0.5f, 1.5f), true);
+		ShootMove0 shot = Inspector(go.AddComponent<ShootMove0>());
+		shot.shootSpeed = 40;
+		shot.hitParticle = Particle<HitParticleBehavier>("HitParticle");
+		return go.transform;
+	}
+
+	static Transform Missile()
+	{
+		GameObject go = Prefab("Missile");
+		go.tag = "Shoot1";
+		Box(go, new Vector3(0.5f, 0.5f, 1), true);
+		go.AddComponent<AudioSource>();
+		Child(go, "Smoke", Vector3.zero).AddComponent<ParticleEmitter>();
+		Inspector(go.AddComponent<ShootMove1>()).hit1Particle = Particle<Hit1ParticleBehavier>("Hit1Particle");
+		return go.transform;
+	}
+
+	// The stage that every level shares: the player, its face, the enemy cameras' control and the floor.
+	static GameObject Stage(bool walking)
+	{
+		fire = Particle<FireParticle>("FireParticle");
+		selfBomb = Particle<FireParticle>("SelfBombParticle");
+		new GameObject("CameraControl").AddComponent<CameraControl>();
+		GameObject floor = new GameObject("Floor");
+		floor.tag = "Stage";
+		floor.transform.position = new Vector3(0, -0.5f, 0);
+		Box(floor, new Vector3(100, 1, 100), false);
+		GameObject player = new GameObject("Player");
+		player.tag = "Player";
+		player.transform.position = new Vector3(0, 1, 0);
+		Box(player, Vector3.one, false);
+		Body(player, true);
+		player.AddComponent<AudioSource>();
+		PlayerDamage damage = player.AddComponent<PlayerDamage>();
+		PlayerAction action = player.AddComponent<PlayerAction>();
+		action.bullet0 = Beam();
+		action.bullet1 = Missile();
+		action.betobeto = Prefab("Betobeto").transform;
+		damage.pAct = Inspector(action);
+		Inspector(damage);
+		GameObject face = Child(player, "Face", new Vector3(0, 0.5f, 0));
+		face.AddComponent<MeshRenderer>();
+		Inspector(face.AddComponent<TextureChange>());
+		return player;
+	}
+
+	static T Control<T>(GameObject player) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.AddComponent<AudioSource>();
+		T control = Inspector(go.AddComponent<T>());
+		control.GetType().GetField("player").SetValue(control, player.transform);
+		return control;
+	}
+
+	static void Level0()
+	{
+		LevelControl0 control = Control<LevelControl0>(Stage(false));
+		control.enemy1 = Walker("Slow", 1);
+		control.enemy2 = Walker("Normal", 2);
+		control.enemy3 = Enemy<Targetbehavier>("Target", 0.5f, true).transform;
+	}
+
+	static void Level1()
+	{
+		LevelControl1 control = Control<LevelControl1>(Stage(false));
+		control.enemy1 = Walker("Slow", 1);
+		control.enemy2 = Walker("Normal", 2);
+		control.enemy3 = Enemy<FallBehavier>("Drop", 0.5f, false).transform;
+		control.enemy4 = Enemy<CrabBehavier>("CrabWalk", 0.5f, true).transform;
+		control.enemy5 = Walker("Fast", 3);
+		control.enemy6 = Afro();
+		control.enemy7 = Tower();
 	}
 
 	static void GameMenu()

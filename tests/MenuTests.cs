@@ -28,7 +28,6 @@ public class MenuTests
 		Assert.Empty(Play.asked);
 		Play.Do("wait 0.1");
 		Assert.Equal(new[] { "0" }, Play.asked);
-		Assert.Contains("Label Stage Select", Play.Gui());
 	}
 
 	[Fact]

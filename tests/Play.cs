@@ -47,3 +47,65 @@ static class Play
 		return texts;
 	}
 }
+
+static class Stage
+{
+	// Starts stage N from the stage select, as a player does: START, hover its button, Go.
+	public static void Enter(int stage, int clearFlag)
+	{
+		Play.Start("GameMenu", "clearFlag\t" + clearFlag + "\n");
+		int x = 80 + 75 * (stage % 6) + 10;
+		int y = 90 + 60 * (stage / 6) + 10;
+		Play.Do("click 400 500", "mouse " + x + " " + y, "click " + x + " " + y, "wait 0.4");
+	}
+
+	public static List<GameObject> Enemies()
+	{
+		List<GameObject> list = new List<GameObject>();
+		foreach (GameObject go in Engine.SceneObjects())
+			if (go.GetComponentInChildren(typeof(CameraRect)) && go.transform.parent == null)
+				list.Add(go);
+		return list;
+	}
+
+	public static Transform Player()
+	{
+		return GameObject.FindWithTag("Player").transform;
+	}
+
+	// Turns the player toward a point with the Horizontal axis, as a player holding the arrow key would.
+	public static void Aim(Vector3 point, float degreesPerFrame)
+	{
+		Transform player = Player();
+		Vector3 d = point - player.position;
+		float want = (float)(System.Math.Atan2(d.x, d.z) * 180 / System.Math.PI);
+		float diff = want - player.eulerAngles.y;
+		while (diff > 180) diff -= 360;
+		while (diff < -180) diff += 360;
+		string sign = diff < 0 ? "-" : "";
+		int frames = (int)(System.Math.Abs(diff) / degreesPerFrame);
+		float rest = System.Math.Abs(diff) - frames * degreesPerFrame;
+		if (frames >= 2)
+			Play.Do("axis Horizontal " + sign + "1", "wait " + ((frames - 2) * 0.02f).ToString(System.Globalization.CultureInfo.InvariantCulture));
+		else
+			rest = System.Math.Abs(diff);
+		Play.Do("axis Horizontal " + sign + (rest / degreesPerFrame / 2).ToString(System.Globalization.CultureInfo.InvariantCulture), "axis Horizontal 0");
+	}
+
+	public static GameObject Nearest()
+	{
+		GameObject best = null;
+		foreach (GameObject go in Enemies())
+			if (best == null || Vector3.Distance(go.transform.position, Player().position) < Vector3.Distance(best.transform.position, Player().position))
+				best = go;
+		return best;
+	}
+
+	public static string Hud(string name)
+	{
+		foreach (string t in Play.Gui())
+			if (t.StartsWith("Label " + name))
+				return t.Substring(t.IndexOf(':') + 1).Trim();
+		return null;
+	}
+}
