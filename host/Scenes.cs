@@ -208,7 +208,7 @@ public static class Scenes
 		GameObject go = new GameObject(typeof(T).Name);
 		go.AddComponent<AudioSource>();
 		T control = Inspector(go.AddComponent<T>());
-		control.GetType().GetField("player").SetValue(control, player.transform);
+		Set(control, "player", player.transform);
 		return control;
 	}
 
@@ -237,25 +237,26 @@ public static class Scenes
 		GameObject menuObject = new GameObject("Menu");
 		menuObject.AddComponent<AudioSource>();
 		menuObject.AddComponent<AudioListenerVolume>();
-		StageSelect s = menuObject.AddComponent<StageSelect>();
-		s.guiSkinRe = Blank<GUISkin>("Re");
-		s.guiSkin = Blank<GUISkin>("Skin");
-		s.guiSkinEL = Blank<GUISkin>("EL");
-		s.guiSkinSS = Blank<GUISkin>("SS");
-		s.guiSkinNew = Blank<GUISkin>("New");
-		s.buttonSizeX = 50;
-		s.buttonSizeY = 40;
-		s.buttonPositionX = 80;
-		s.buttonPositionY = 90;
-		s.eListSizeX = 250;
-		s.eListSizeY = 40;
-		s.eListPositionX = 540;
-		s.eListPositionY = 50;
-		s.eListHabaY = 28;
-		s.choice = Blank<AudioClip>("choice");
-		s.go = Blank<AudioClip>("go");
-		s.title = Blank<Texture2D>("title");
-		s.stageSelect = Blank<Texture2D>("stageSelect");
+		if (menu == "GameMenuEGW")
+		{
+			Inspector(menuObject.AddComponent<GameMenuEGW>());
+			return;
+		}
+		MonoBehaviour select = Inspector(menu == "StageSelectJp" ? (MonoBehaviour)menuObject.AddComponent<StageSelectJp>() : menuObject.AddComponent<StageSelect>());
+		Set(select, "buttonSizeX", 50);
+		Set(select, "buttonSizeY", 40);
+		Set(select, "buttonPositionX", 80);
+		Set(select, "buttonPositionY", 90);
+		Set(select, "eListSizeX", 250);
+		Set(select, "eListSizeY", 40);
+		Set(select, "eListPositionX", 540);
+		Set(select, "eListPositionY", 50);
+		Set(select, "eListHabaY", 28);
+	}
+
+	static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field).SetValue(target, value);
 	}
 
 	static void GMRetry()

@@ -11,7 +11,7 @@ static class Play
 	public static StringWriter output;
 	public static List<string> asked;
 
-	public static void Start(string scene, string prefs = "")
+	public static void Start(string scene, string prefs = "", string menu = "StageSelect")
 	{
 		PlayerPrefs.path = Path.GetTempFileName();
 		File.WriteAllText(PlayerPrefs.path, prefs);
@@ -20,7 +20,7 @@ static class Play
 		StageSelect.buttonOnFlag = -1;
 		StageSelect.clearFlag = 0;
 		StageSelect.tutorialFlag = 0;
-		Scenes.menu = "StageSelect";
+		Scenes.menu = menu;
 		UnityEngine.Random.Seed(1);
 		output = new StringWriter();
 		asked = new List<string>();
@@ -51,9 +51,9 @@ static class Play
 static class Stage
 {
 	// Starts stage N from the stage select, as a player does: START, hover its button, Go.
-	public static void Enter(int stage, int clearFlag)
+	public static void Enter(int stage, int clearFlag, string menu = "StageSelect")
 	{
-		Play.Start("GameMenu", "clearFlag\t" + clearFlag + "\n");
+		Play.Start("GameMenu", "clearFlag\t" + clearFlag + "\n", menu);
 		int x = 80 + 75 * (stage % 6) + 10;
 		int y = 90 + 60 * (stage / 6) + 10;
 		Play.Do("click 400 500", "mouse " + x + " " + y, "click " + x + " " + y, "wait 0.4");

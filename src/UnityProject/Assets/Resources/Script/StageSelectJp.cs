@@ -43,9 +43,9 @@ public class StageSelectJp : MonoBehaviour
 
 	public Array eList;
 
-	public static int clearFlag;
+	public static int clearFlag { get { return StageSelect.clearFlag; } set { StageSelect.clearFlag = value; } }
 
-	public static int tutorialFlag;
+	public static int tutorialFlag { get { return StageSelect.tutorialFlag; } set { StageSelect.tutorialFlag = value; } }
 
 	private object loadFlag;
 
@@ -57,19 +57,19 @@ public class StageSelectJp : MonoBehaviour
 
 	public Texture2D stageSelect;
 
-	public static bool stageSelectFlag;
+	public static bool stageSelectFlag { get { return StageSelect.stageSelectFlag; } set { StageSelect.stageSelectFlag = value; } }
 
-	public static bool retryFlag;
+	public static bool retryFlag { get { return StageSelect.retryFlag; } set { StageSelect.retryFlag = value; } }
 
-	public static int highScore1;
+	public static int highScore1 { get { return StageSelect.highScore1; } set { StageSelect.highScore1 = value; } }
 
-	public static int highScore2;
+	public static int highScore2 { get { return StageSelect.highScore2; } set { StageSelect.highScore2 = value; } }
 
-	public static bool dataLoadFlag;
+	public static bool dataLoadFlag { get { return StageSelect.dataLoadFlag; } set { StageSelect.dataLoadFlag = value; } }
 
-	public static Array playKaisuu = new Array(50);
+	public static Array playKaisuu { get { return StageSelect.playKaisuu; } set { StageSelect.playKaisuu = value; } }
 
-	public static int buttonOnFlag = -1;
+	public static int buttonOnFlag { get { return StageSelect.buttonOnFlag; } set { StageSelect.buttonOnFlag = value; } }
 
 	public StageSelectJp()
 	{
