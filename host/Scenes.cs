@@ -18,6 +18,7 @@ public static class Scenes
 			case "GMRetry": build = GMRetry; break;
 			case "0": build = Level0; break;
 			case "1": build = Level1; break;
+			case "2": build = Level2; break;
 		}
 		if (build == null)
 			return null;
@@ -99,7 +100,7 @@ public static class Scenes
 		return go.transform;
 	}
 
-	static GameObject Enemy<T>(string name, float cameraHeight, bool kinematic) where T : MonoBehaviour
+	static GameObject Enemy<T>(string name, float cameraHeight, bool kinematic, bool lookAt = true) where T : MonoBehaviour
 	{
 		GameObject go = Prefab(name);
 		Box(go, new Vector3(1.5f, 2, 1.5f), true);
@@ -108,7 +109,10 @@ public static class Scenes
 		GameObject eye = Child(go, "Camera", new Vector3(0, cameraHeight, 0));
 		eye.AddComponent<Camera>();
 		eye.AddComponent<CameraRect>();
-		eye.AddComponent<CameraLookAt>();
+		if (lookAt)
+			eye.AddComponent<CameraLookAt>();
+		else
+			eye.AddComponent<Vector90Camera>();
 		Inspector(go.AddComponent<T>());
 		return go;
 	}
@@ -190,13 +194,24 @@ public static class Scenes
 		Box(player, Vector3.one, false);
 		Body(player, true);
 		player.AddComponent<AudioSource>();
-		PlayerDamage damage = player.AddComponent<PlayerDamage>();
-		PlayerAction action = player.AddComponent<PlayerAction>();
-		action.bullet0 = Beam();
-		action.bullet1 = Missile();
-		action.betobeto = Prefab("Betobeto").transform;
-		damage.pAct = Inspector(action);
-		Inspector(damage);
+		PlayerDamage damage = Inspector(player.AddComponent<PlayerDamage>());
+		if (walking)
+		{
+			player.AddComponent<Animation>();
+			PlayerActionLeg leg = player.AddComponent<PlayerActionLeg>();
+			leg.bullet0 = Beam();
+			leg.bullet1 = Missile();
+			leg.betobeto = Prefab("Betobeto").transform;
+			damage.pActLeg = Inspector(leg);
+		}
+		else
+		{
+			PlayerAction action = player.AddComponent<PlayerAction>();
+			action.bullet0 = Beam();
+			action.bullet1 = Missile();
+			action.betobeto = Prefab("Betobeto").transform;
+			damage.pAct = Inspector(action);
+		}
 		GameObject face = Child(player, "Face", new Vector3(0, 0.5f, 0));
 		face.AddComponent<MeshRenderer>();
 		Inspector(face.AddComponent<TextureChange>());
@@ -210,6 +225,91 @@ public static class Scenes
 		T control = Inspector(go.AddComponent<T>());
 		Set(control, "player", player.transform);
 		return control;
+	}
+
+	static GameObject Sphere(GameObject enemy)
+	{
+		GameObject sphere = Child(enemy, "Sphere", new Vector3(0, 1.2f, 0));
+		sphere.AddComponent<MeshRenderer>();
+		SphereColor color = Inspector(sphere.AddComponent<SphereColor>());
+		color.enemy = enemy.transform;
+		color.colorStart = Color.red;
+		color.colorEnd = Color.green;
+		return enemy;
+	}
+
+	// The enemies by the stage select's numbering (StageSelect.EnemyListWrite).
+	static Transform Enemy(int number)
+	{
+		GameObject go;
+		switch (number)
+		{
+			case 1: return Walker("Slow", 1);
+			case 2: return Walker("Normal", 2);
+			case 3: return Enemy<FallBehavier>("Drop", 0.5f, false).transform;
+			case 4: return Enemy<CrabBehavier>("CrabWalk", 0.5f, true).transform;
+			case 5: return Walker("Fast", 3);
+			case 6: return Afro();
+			case 7: return Tower();
+			case 8:
+				go = Enemy<ShieldAction>("Shield", 0.5f, true);
+				go.GetComponent<BoxCollider>().size = new Vector3(1.5f, 2, 1);
+				GameObject shield = Child(go, "ShieldShield", new Vector3(0, 0, 1));
+				shield.tag = "Shield";
+				Box(shield, new Vector3(2, 2, 1), true);
+				shield.AddComponent<AudioSource>();
+				shield.AddComponent<MeshRenderer>();
+				Inspector(shield.AddComponent<shieldbehavier>()).shieldBody = go.transform;
+				go.GetComponent<ShieldAction>().shieldShield = shield.transform;
+				return go.transform;
+			case 9:
+				return Enemy<Vector90Behavier>("OddSight", 0.5f, true, false).transform;
+			case 10:
+				go = Walker("Big", 0.8f).gameObject;
+				go.transform.localScale = new Vector3(3, 3, 3);
+				go.GetComponent<enemybehavier>().hitPoints = 9;
+				return go.transform;
+			case 11: return Enemy<WarpBehavier>("Warp", 0.5f, true).transform;
+			case 12:
+				go = Sphere(Enemy<MoleBehavier>("Blind", 0.5f, true));
+				((Camera)go.GetComponentInChildren(typeof(Camera))).enabled = false;
+				return go.transform;
+			case 13:
+				go = Enemy<AirBehavier>("Bird", 0.5f, true);
+				go.GetComponent<AirBehavier>().downSpeed = 20;
+				return go.transform;
+		}
+		return null;
+	}
+
+	static void Enemies(MonoBehaviour control, int count)
+	{
+		for (int i = 1; i <= count; i++)
+			Set(control, "enemy" + i, Enemy(i));
+	}
+
+	static void Level2()
+	{
+		GameObject player = Stage(true);
+		LevelControl2 control = Control<LevelControl2>(player);
+		Enemies(control, 13);
+		LevelControl2B boss = Control<LevelControl2B>(player);
+		boss.enabled = false;
+		control.LControl2b = boss;
+		GameObject boss1 = Enemy<Boss1Behavier>("Boss1", 0.5f, true);
+		boss1.GetComponent<Boss1Behavier>().moveSpeed = 0.05f;
+		GameObject under = Prefab("Boss1Under");
+		Box(under, Vector3.one, true);
+		Body(under, true);
+		under.AddComponent<AudioSource>();
+		under.AddComponent<MeshRenderer>();
+		Inspector(under.AddComponent<q>());
+		boss1.GetComponent<Boss1Behavier>().boss1Under = under.transform;
+		boss.enemy1 = boss1.transform;
+		boss.enemy2 = Enemy(13);
+		boss.enemy3 = Enemy(2);
+		boss.enemy4 = Enemy(1);
+		boss.enemy5 = Enemy(7);
 	}
 
 	static void Level0()
