@@ -3,15 +3,6 @@ using Xunit;
 
 public class EnemyTests
 {
-	static GameObject Spawn(int number, Vector3 position)
-	{
-		LevelControl1 control = (LevelControl1)Object.FindObjectOfType(typeof(LevelControl1));
-		Transform prefab = (Transform)typeof(LevelControl1).GetField("enemy" + number).GetValue(control);
-		GameObject enemy = ((Transform)Object.Instantiate(prefab, position, Quaternion.identity)).gameObject;
-		CameraControl.enemyNumber++;
-		return enemy;
-	}
-
 	static float Distance(GameObject enemy)
 	{
 		Vector3 d = enemy.transform.position - Stage.Player().position;
@@ -22,9 +13,9 @@ public class EnemyTests
 	public void WalkersComeAtThePlayerAtTheirOwnSpeeds()
 	{
 		Stage.Enter(6, 6);
-		GameObject slow = Spawn(1, new Vector3(0, 1, -9));
-		GameObject normal = Spawn(2, new Vector3(9, 1, 0));
-		GameObject fast = Spawn(5, new Vector3(-9, 1, 0));
+		GameObject slow = Stage.Spawn<LevelControl1>(1, new Vector3(0, 1, -9));
+		GameObject normal = Stage.Spawn<LevelControl1>(2, new Vector3(9, 1, 0));
+		GameObject fast = Stage.Spawn<LevelControl1>(5, new Vector3(-9, 1, 0));
 		Play.Do("wait 1");
 		Assert.Equal(8, Distance(slow), 1);
 		Assert.Equal(7, Distance(normal), 1);
@@ -35,7 +26,7 @@ public class EnemyTests
 	public void DropFallsFromTheSkyAndLandsOnTheStage()
 	{
 		Stage.Enter(6, 6);
-		GameObject drop = Spawn(3, new Vector3(9, 80, 0));
+		GameObject drop = Stage.Spawn<LevelControl1>(3, new Vector3(9, 80, 0));
 		Play.Do("wait 2");
 		Assert.InRange(drop.transform.position.y, 40, 79);
 		Play.Do("wait 3");
@@ -49,7 +40,7 @@ public class EnemyTests
 	public void CrabWalksSideways()
 	{
 		Stage.Enter(6, 6);
-		GameObject crab = Spawn(4, new Vector3(0, 1, 9));
+		GameObject crab = Stage.Spawn<LevelControl1>(4, new Vector3(0, 1, 9));
 		Play.Do("wait 1");
 		Assert.Equal(1, System.Math.Abs(crab.transform.position.x), 0);
 		Assert.True(Distance(crab) < 8.5f);
@@ -59,7 +50,7 @@ public class EnemyTests
 	public void AfroLosesItsHairWhenItDies()
 	{
 		Stage.Enter(6, 6);
-		GameObject afro = Spawn(6, new Vector3(0, 1, 6));
+		GameObject afro = Stage.Spawn<LevelControl1>(6, new Vector3(0, 1, 6));
 		Afro hair = (Afro)afro.GetComponentInChildren(typeof(Afro));
 		Play.Do("press X", "wait 0.3");
 		Assert.Null(hair.transform.parent);
@@ -71,7 +62,7 @@ public class EnemyTests
 	public void TowerLosesAStoreyForEachPartShotAway()
 	{
 		Stage.Enter(6, 6);
-		GameObject tower = Spawn(7, new Vector3(0, 3, 8));
+		GameObject tower = Stage.Spawn<LevelControl1>(7, new Vector3(0, 3, 8));
 		Play.Do("press Z", "wait 0.3", "press Z", "wait 0.3", "press Z", "wait 1.5");
 		Assert.Equal(2, tower.transform.position.y, 1);
 		Play.Do("wait 1", "press X", "wait 1.5");

@@ -3,14 +3,6 @@ using Xunit;
 
 public class LevelTwoTests
 {
-	static GameObject Spawn(int number, Vector3 position)
-	{
-		LevelControl2 control = (LevelControl2)Object.FindObjectOfType(typeof(LevelControl2));
-		Transform prefab = (Transform)typeof(LevelControl2).GetField("enemy" + number).GetValue(control);
-		CameraControl.enemyNumber++;
-		return ((Transform)Object.Instantiate(prefab, position, Quaternion.identity)).gameObject;
-	}
-
 	[Fact]
 	public void ThePlayerWalksSlowlyInsideTheField()
 	{
@@ -47,7 +39,7 @@ public class LevelTwoTests
 	public void ABeamBouncesOffTheShieldUntilItDrops()
 	{
 		Stage.Enter(12, 12);
-		GameObject shielded = Spawn(8, new Vector3(0, 1, 20));
+		GameObject shielded = Stage.Spawn<LevelControl2>(8, new Vector3(0, 1, 20));
 		ShieldAction body = shielded.GetComponent<ShieldAction>();
 		Transform shield = ((shieldbehavier)shielded.GetComponentInChildren(typeof(shieldbehavier))).transform;
 		Play.Do("press Z", "wait 0.6");
@@ -73,11 +65,11 @@ public class LevelTwoTests
 	public void OddSightWarpBirdBigAndBlindGoTheirOwnWays()
 	{
 		Stage.Enter(12, 12);
-		GameObject odd = Spawn(9, new Vector3(10, 1, 10));
-		GameObject warp = Spawn(11, new Vector3(12, 1, 5));
-		GameObject bird = Spawn(13, new Vector3(-10, 50, 10));
-		GameObject big = Spawn(10, new Vector3(-12, 3, -12));
-		GameObject blind = Spawn(12, new Vector3(10, 0, -12));
+		GameObject odd = Stage.Spawn<LevelControl2>(9, new Vector3(10, 1, 10));
+		GameObject warp = Stage.Spawn<LevelControl2>(11, new Vector3(12, 1, 5));
+		GameObject bird = Stage.Spawn<LevelControl2>(13, new Vector3(-10, 50, 10));
+		GameObject big = Stage.Spawn<LevelControl2>(10, new Vector3(-12, 3, -12));
+		GameObject blind = Stage.Spawn<LevelControl2>(12, new Vector3(10, 0, -12));
 		Camera blindEye = (Camera)blind.GetComponentInChildren(typeof(Camera));
 		Assert.False(blindEye.enabled);
 		Play.Do("wait 0.5");

@@ -68,6 +68,15 @@ static class Stage
 		return list;
 	}
 
+	// Brings in enemy N of the level's control T, as its timetable would.
+	public static GameObject Spawn<T>(int number, Vector3 position) where T : MonoBehaviour
+	{
+		Object control = Object.FindObjectOfType(typeof(T));
+		Transform prefab = (Transform)typeof(T).GetField("enemy" + number).GetValue(control);
+		CameraControl.enemyNumber++;
+		return ((Transform)Object.Instantiate(prefab, position, Quaternion.identity)).gameObject;
+	}
+
 	public static Transform Player()
 	{
 		return GameObject.FindWithTag("Player").transform;
