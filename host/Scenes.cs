@@ -19,6 +19,7 @@ public static class Scenes
 			case "0": build = Level0; break;
 			case "1": build = Level1; break;
 			case "2": build = Level2; break;
+			case "3": build = Level3; break;
 		}
 		if (build == null)
 			return null;
@@ -278,6 +279,17 @@ public static class Scenes
 				go = Enemy<AirBehavier>("Bird", 0.5f, true);
 				go.GetComponent<AirBehavier>().downSpeed = 20;
 				return go.transform;
+			case 14: return Enemy<ZombieBehavier>("Zombie", 0.5f, true).transform;
+			case 15: return Enemy<Kuttukibehavier>("SlowDown", 0.5f, true).transform;
+			case 16:
+				go = Enemy<GuruguruBehavier>("Spin", 0.5f, true);
+				go.GetComponent<GuruguruBehavier>().moveSpeed = 2;
+				go.GetComponent<GuruguruBehavier>().rotateSpeed = 180;
+				return go.transform;
+			case 17:
+				go = Enemy<CatcherBehavier>("BlackHole", 0.5f, true);
+				Child(go, "CatchPoint", new Vector3(0, 0, 2)).AddComponent<CatchPoint>();
+				return go.transform;
 		}
 		return null;
 	}
@@ -310,6 +322,22 @@ public static class Scenes
 		boss.enemy3 = Enemy(2);
 		boss.enemy4 = Enemy(1);
 		boss.enemy5 = Enemy(7);
+	}
+
+	static void Level3()
+	{
+		GameObject player = Stage(true);
+		LevelControl3 control = Control<LevelControl3>(player);
+		Enemies(control, 17);
+		LevelControl3B boss = Control<LevelControl3B>(player);
+		boss.enabled = false;
+		control.LControl3b = boss;
+		GameObject king = Enemy<FlyKingBehavier>("BirdKing", 0.5f, true);
+		king.GetComponent<FlyKingBehavier>().downSpeed = 20;
+		boss.enemy1 = king.transform;
+		int[] helpers = { 13, 14, 17, 15, 16, 8, 11, 1, 2 };
+		for (int i = 0; i < helpers.Length; i++)
+			Set(boss, "enemy" + (i + 2), Enemy(helpers[i]));
 	}
 
 	static void Level0()

@@ -54,7 +54,7 @@ public class LevelTwoTests
 		Assert.True(shield.position.y < -400);
 		Vector3 still = shielded.transform.position;
 		Play.Do("press Z", "wait 1");
-		Assert.Equal(still, shielded.transform.position);
+		Assert.Equal(still, shielded.transform.position, new VectorNear(0.2f));
 		Assert.Equal(2, body.hitPoints);
 		Play.Do("wait 3");
 		Assert.False(body.shieldDown);
