@@ -20,12 +20,16 @@ public static class Scenes
 			case "1": build = Level1; break;
 			case "2": build = Level2; break;
 			case "3": build = Level3; break;
+			case "4": build = () => Level4(new Color(0.2f, 0.2f, 0.2f, 1)); break;
+			case "4night": build = () => Level4(new Color(0, 0, 0, 1)); break;
 		}
 		if (build == null)
 			return null;
 		return () =>
 		{
 			output.WriteLine("scene " + name);
+			RenderSettings.fogDensity = 0;
+			RenderSettings.ambientLight = new Color(0.2f, 0.2f, 0.2f, 1);
 			build();
 		};
 	}
@@ -290,6 +294,24 @@ public static class Scenes
 				go = Enemy<CatcherBehavier>("BlackHole", 0.5f, true);
 				Child(go, "CatchPoint", new Vector3(0, 0, 2)).AddComponent<CatchPoint>();
 				return go.transform;
+			case 18:
+				go = Enemy<Ifieldbehavier>("BeamWall", 0.5f, true);
+				GameObject field = Child(go, "Ifield", Vector3.zero);
+				field.tag = "Ifield";
+				Box(field, new Vector3(4, 3, 4), true);
+				go.GetComponent<Ifieldbehavier>().ifield = field.transform;
+				return go.transform;
+			case 19: return Enemy<SidejumpBehavier>("SideStep", 0.5f, true).transform;
+			case 20:
+				go = Enemy<Corebehavier>("Light", 0.5f, true);
+				GameObject core = Child(go, "Core", new Vector3(2.5f, 0, 0));
+				Box(core, Vector3.one, true);
+				Body(core, true);
+				core.AddComponent<AudioSource>();
+				core.AddComponent<MeshRenderer>();
+				Inspector(core.AddComponent<CoreChildbehavier>()).coreParent = go.transform;
+				go.GetComponent<Corebehavier>().coreChild = core.transform;
+				return go.transform;
 		}
 		return null;
 	}
@@ -305,9 +327,7 @@ public static class Scenes
 		GameObject player = Stage(true);
 		LevelControl2 control = Control<LevelControl2>(player);
 		Enemies(control, 13);
-		LevelControl2B boss = Control<LevelControl2B>(player);
-		boss.enabled = false;
-		control.LControl2b = boss;
+		LevelControl2B boss = BossControl<LevelControl2B>(player, control, "LControl2b");
 		GameObject boss1 = Enemy<Boss1Behavier>("Boss1", 0.5f, true);
 		boss1.GetComponent<Boss1Behavier>().moveSpeed = 0.05f;
 		GameObject under = Prefab("Boss1Under");
@@ -329,15 +349,50 @@ public static class Scenes
 		GameObject player = Stage(true);
 		LevelControl3 control = Control<LevelControl3>(player);
 		Enemies(control, 17);
-		LevelControl3B boss = Control<LevelControl3B>(player);
-		boss.enabled = false;
-		control.LControl3b = boss;
+		LevelControl3B boss = BossControl<LevelControl3B>(player, control, "LControl3b");
 		GameObject king = Enemy<FlyKingBehavier>("BirdKing", 0.5f, true);
 		king.GetComponent<FlyKingBehavier>().downSpeed = 20;
 		boss.enemy1 = king.transform;
 		int[] helpers = { 13, 14, 17, 15, 16, 8, 11, 1, 2 };
 		for (int i = 0; i < helpers.Length; i++)
 			Set(boss, "enemy" + (i + 2), Enemy(helpers[i]));
+	}
+
+	// The boss's control of a level, which starts disabled until the level's control hands over to it.
+	static T BossControl<T>(GameObject player, MonoBehaviour level, string field) where T : MonoBehaviour
+	{
+		T boss = Control<T>(player);
+		boss.enabled = false;
+		Set(level, field, boss);
+		return boss;
+	}
+
+	static void Level4(Color ambient)
+	{
+		RenderSettings.ambientLight = ambient;
+		GameObject player = Stage(true);
+		LevelControl4 control = Control<LevelControl4>(player);
+		Enemies(control, 20);
+		LevelControl4B boss = BossControl<LevelControl4B>(player, control, "LControl4b");
+		for (int i = 1; i <= 3; i++)
+			Set(boss, "enemy" + i, Numbers(i));
+		int[] helpers = { 17, 19, 18, 20, 8, 1, 2 };
+		for (int i = 0; i < helpers.Length; i++)
+			Set(boss, "enemy" + (i + 4), Enemy(helpers[i]));
+	}
+
+	// The number enemies of the boss Numbers, to be shot in the order of their names.
+	static Transform Numbers(int i)
+	{
+		GameObject go;
+		if (i == 1)
+			go = Enemy<cc>("Number1", 0.5f, true);
+		else if (i == 2)
+			go = Enemy<cf>("Number2", 0.5f, true);
+		else
+			go = Enemy<ci>("Number3", 0.5f, true);
+		Set(go.GetComponent(i == 1 ? typeof(cc) : i == 2 ? typeof(cf) : typeof(ci)), "number", i - 1);
+		return go.transform;
 	}
 
 	static void Level0()

@@ -161,5 +161,6 @@ namespace UnityEngine
 	public static class RenderSettings
 	{
 		public static float fogDensity;
+		public static Color ambientLight;
 	}
 }
