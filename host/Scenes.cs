@@ -22,6 +22,7 @@ public static class Scenes
 			case "3": build = Level3; break;
 			case "4": build = () => Level4(new Color(0.2f, 0.2f, 0.2f, 1)); break;
 			case "4night": build = () => Level4(new Color(0, 0, 0, 1)); break;
+			case "5": build = Level5; break;
 		}
 		if (build == null)
 			return null;
@@ -312,6 +313,11 @@ public static class Scenes
 				Inspector(core.AddComponent<CoreChildbehavier>()).coreParent = go.transform;
 				go.GetComponent<Corebehavier>().coreChild = core.transform;
 				return go.transform;
+			case 21: return Enemy<PhantomKingbehavier>("Phantom", 0.5f, true).transform;
+			case 22:
+				go = Enemy<Peoplebehavier>("Girl", 0.5f, true);
+				go.AddComponent<Animation>();
+				return go.transform;
 		}
 		return null;
 	}
@@ -392,6 +398,52 @@ public static class Scenes
 		else
 			go = Enemy<ci>("Number3", 0.5f, true);
 		Set(go.GetComponent(i == 1 ? typeof(cc) : i == 2 ? typeof(cf) : typeof(ci)), "number", i - 1);
+		return go.transform;
+	}
+
+	static void Level5()
+	{
+		GameObject player = Stage(true);
+		LevelControl5 control = Control<LevelControl5>(player);
+		Enemies(control, 22);
+		LevelControl5B boss = BossControl<LevelControl5B>(player, control, "LControl5b");
+		boss.enemy1 = LastBoss();
+		int[] helpers = { 21, 18, 19, 13, 20, 17, 14, 16, 11 };
+		for (int i = 0; i < helpers.Length; i++)
+			Set(boss, "enemy" + (i + 2), Enemy(helpers[i]));
+	}
+
+	static Transform LastBoss()
+	{
+		GameObject go = Enemy<LastBossbehavier>("LastBoss", 0.5f, true);
+		LastBossbehavier boss = go.GetComponent<LastBossbehavier>();
+		GameObject shot1 = Prefab("LBShot1");
+		Box(shot1, Vector3.one, true);
+		Body(shot1, true);
+		shot1.AddComponent<AudioSource>();
+		LBShot1behavier homing = Inspector(shot1.AddComponent<LBShot1behavier>());
+		homing.moveSpeed = 2;
+		homing.lBShoot1Par = fire;
+		boss.shot1 = shot1.transform;
+		boss.shot2 = Shot2("LBShot2", 4);
+		boss.shot2Ready = Shot2("LBShot2Ready", 0);
+		GameObject guard = Prefab("BeamGuard");
+		guard.tag = "Ifield";
+		Box(guard, new Vector3(4, 3, 1), true);
+		boss.beamGuard = guard.transform;
+		return go.transform;
+	}
+
+	static Transform Shot2(string name, float moveSpeed)
+	{
+		GameObject go = Prefab(name);
+		Box(go, Vector3.one, true);
+		Body(go, true);
+		go.AddComponent<AudioSource>();
+		LBShot2behavier shot = Inspector(go.AddComponent<LBShot2behavier>());
+		shot.moveSpeed = moveSpeed;
+		shot.hit1Particle = fire;
+		shot.LBShit1Particle = selfBomb;
 		return go.transform;
 	}
 

@@ -1,0 +1,97 @@
+using UnityEngine;
+using Xunit;
+
+public class LevelFiveTests
+{
+	[Fact]
+	public void LevelFiveStageIsClearedByShooting()
+	{
+		Stage.Enter(30, 30);
+		Assert.Equal(new[] { "5" }, Play.asked);
+		Assert.Equal("25", Stage.Hud("REST"));
+		PlayerDamage.playerHitPoints = 100;
+		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 900);
+		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
+		Assert.Equal(31, StageSelect.clearFlag);
+	}
+
+	[Fact]
+	public void PhantomWalksAtThePlayerAndHurtsOnContact()
+	{
+		Stage.Enter(30, 30);
+		GameObject phantom = Stage.Spawn<LevelControl5>(21, new Vector3(0, 1, 4));
+		Play.Do("wait 1");
+		Assert.Equal(3, phantom.transform.position.z, 0);
+		Play.Do("wait 2");
+		Assert.False(phantom);
+		Assert.Equal("2", Stage.Hud("LIFE"));
+	}
+
+	[Fact]
+	public void TheGirlThanksThePlayerAndShootingHerEndsTheGame()
+	{
+		Stage.Enter(31, 31);
+		GameObject girl = Stage.Spawn<LevelControl5>(22, new Vector3(0, 1, 4));
+		Play.Do("wait 4.5");
+		Assert.False(girl);
+		Assert.Equal("3", Stage.Hud("LIFE"));
+		girl = Stage.Spawn<LevelControl5>(22, new Vector3(0, 1, 8));
+		Play.Do("press X", "wait 3");
+		Assert.Equal("0", Stage.Hud("LIFE"));
+		Assert.Contains("Label GAMEOVER", Play.Gui());
+	}
+
+	[Fact]
+	public void TheLastBossKeepsItsDistanceShootsAndPutsUpItsGuard()
+	{
+		Stage.Enter(35, 35);
+		Assert.True(((LevelControl5B)Object.FindObjectOfType(typeof(LevelControl5B))).enabled);
+		Play.Do("wait 0.1");
+		Assert.Equal("40", Stage.Hud("BOSSLIFE:"));
+		GameObject boss = GameObject.Find("LastBoss(Clone)");
+		for (int i = 0; i < 40; i++)
+		{
+			Play.Do("wait 0.25");
+			Assert.InRange(Vector3.Distance(boss.transform.position, Stage.Player().position), 6.5f, 30);
+		}
+		Assert.Contains(Engine.SceneObjects(), o => o.name == "LBShot1(Clone)");
+		Assert.Contains(Engine.SceneObjects(), o => o.name == "LBShot2Ready(Clone)" && o.transform.parent == boss.transform);
+		for (int i = 0; i < 50 && !GameObject.Find("LBShot2(Clone)"); i++)
+			Play.Do("wait 0.1");
+		Assert.NotNull(GameObject.Find("LBShot2(Clone)"));
+		PlayerDamage.playerHitPoints = 100;
+		for (int i = 0; i < 10 && LastBossbehavier.hitPoints == 40; i++)
+		{
+			Stage.Aim(boss.transform.position, 3);
+			Play.Do("press Z", "wait 0.5");
+		}
+		Assert.True(LastBossbehavier.hitPoints < 40);
+		LastBossbehavier.hitPoints = 11;
+		Play.Do("wait 0.1");
+		Assert.Contains(Engine.SceneObjects(), o => o.tag == "Ifield" && o.transform.parent == boss.transform);
+		Play.Do("wait 10");
+		Assert.Contains(Stage.Enemies(), e => e != boss && e.name != "LBShot2(Clone)");
+		LastBossbehavier.hitPoints = 0;
+		Play.Do("wait 0.1");
+		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
+		Play.Do("wait 6.1");
+		Assert.Contains("Label Thank You For Playing !!", Play.Gui());
+		Assert.Equal(new[] { "5" }, Play.asked);
+		Play.Do("wait 10");
+		Assert.Equal(new[] { "5", "GameMenu" }, Play.asked);
+	}
+
+	[Fact]
+	public void TheEndlessStageCountsItsScoreAndKeepsTheHighScore()
+	{
+		StageSelect.highScore2 = 0;
+		Stage.Enter(2, 36);
+		Assert.Equal(new[] { "5" }, Play.asked);
+		Assert.Equal("0", Stage.Hud("SCORE"));
+		LevelOneTests.FightUntil(() => Stage.Hud("LIFE") == "0", 300);
+		Assert.Contains("Label GAMEOVER", Play.Gui());
+		int score = int.Parse(Stage.Hud("SCORE"));
+		Assert.True(score > 3);
+		Assert.Equal(score, StageSelect.highScore2);
+	}
+}
