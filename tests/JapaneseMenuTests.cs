@@ -27,7 +27,7 @@ public class JapaneseMenuTests
 	public void ProgressFromTheJapaneseMenuUnlocksTheEnglishOne()
 	{
 		Stage.Enter(0, 0, "StageSelectJp");
-		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 200);
+		Stage.FightUntil(() => Stage.Hud("REST") == "0", 200);
 		Play.Do("wait 5.2", "click 400 500");
 		Assert.Equal(new[] { "0", "GameMenu" }, Play.asked);
 		Assert.NotNull(Object.FindObjectOfType(typeof(StageSelectJp)));

@@ -8,11 +8,7 @@ public class LevelFiveTests
 	{
 		Stage.Enter(30, 30);
 		Assert.Equal(new[] { "5" }, Play.asked);
-		Assert.Equal("25", Stage.Hud("REST"));
-		PlayerDamage.playerHitPoints = 100;
-		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 900);
-		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
-		Assert.Equal(31, StageSelect.clearFlag);
+		Stage.ClearByShooting("25", 31);
 	}
 
 	[Fact]
@@ -88,7 +84,7 @@ public class LevelFiveTests
 		Stage.Enter(2, 36);
 		Assert.Equal(new[] { "5" }, Play.asked);
 		Assert.Equal("0", Stage.Hud("SCORE"));
-		LevelOneTests.FightUntil(() => Stage.Hud("LIFE") == "0", 300);
+		Stage.FightUntil(() => Stage.Hud("LIFE") == "0", 300);
 		Assert.Contains("Label GAMEOVER", Play.Gui());
 		int score = int.Parse(Stage.Hud("SCORE"));
 		Assert.True(score > 3);

@@ -18,11 +18,7 @@ public class LevelFourTests
 		Stage.Enter(24, 24);
 		Assert.Equal(new[] { "4" }, Play.asked);
 		Assert.Equal(0.2f, RenderSettings.ambientLight.r);
-		Assert.Equal("25", Stage.Hud("REST"));
-		PlayerDamage.playerHitPoints = 100;
-		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 900);
-		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
-		Assert.Equal(25, StageSelect.clearFlag);
+		Stage.ClearByShooting("25", 25);
 	}
 
 	[Fact]

@@ -9,21 +9,6 @@ public class LevelOneTests
 		return int.Parse(Stage.Hud(name));
 	}
 
-	// Aims at the nearest enemy and fires: a missile while there are any, else a beam.
-	public static void FightUntil(System.Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.3f)
-		{
-			GameObject enemy = Stage.Nearest();
-			if (enemy != null)
-			{
-				Stage.Aim(enemy.transform.position, 3);
-				Play.Do(Number("MISSILE") > 0 ? "press X" : "press Z");
-			}
-			Play.Do("wait 0.2");
-		}
-	}
-
 	[Fact]
 	public void TutorialIsClearedByShootingEveryEnemy()
 	{
@@ -35,7 +20,7 @@ public class LevelOneTests
 		Assert.Equal(first.x, -first.z, 1);
 		Assert.InRange(first.x, 6.5f, 8);
 		Assert.Equal("10", Stage.Hud("REST"));
-		FightUntil(() => Stage.Hud("REST") == "0", 200);
+		Stage.FightUntil(() => Stage.Hud("REST") == "0", 200);
 		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
 		Assert.Equal(6, StageSelect.clearFlag);
 		Play.Do("wait 5");
@@ -119,7 +104,7 @@ public class LevelOneTests
 		Play.Do("wait 1");
 		Assert.True(Vector3.Distance(start, target.transform.position) > 1);
 		Assert.Equal(distance, Vector3.Distance(target.transform.position, Stage.Player().position), 0);
-		FightUntil(() => Stage.Hud("MISSILE") == "0", 120);
+		Stage.FightUntil(() => Stage.Hud("MISSILE") == "0", 120);
 		Play.Do("wait 4.1");
 		Assert.Contains("Label GAME SET !!", Play.Gui());
 		int score = int.Parse(Play.Gui().Find(t => t.StartsWith("Label SCORE")).Substring(14));
@@ -155,11 +140,7 @@ public class LevelOneTests
 	public void ClearingTheLastStageOfLevelOneUnlocksLevelTwo()
 	{
 		Stage.Enter(10, 10);
-		Assert.Equal("20", Stage.Hud("REST"));
-		PlayerDamage.playerHitPoints = 100;
-		FightUntil(() => Stage.Hud("REST") == "0", 400);
-		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
-		Assert.Equal(12, StageSelect.clearFlag);
+		Stage.ClearByShooting("20", 12);
 	}
 
 	[Fact]

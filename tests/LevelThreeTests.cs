@@ -15,13 +15,10 @@ public class LevelThreeTests
 	{
 		Stage.Enter(18, 18);
 		Assert.Equal(new[] { "3" }, Play.asked);
-		Assert.Equal("25", Stage.Hud("REST"));
 		PlayerDamage.playerHitPoints = 100;
 		Play.Do("axis Vertical 1", "wait 40", "axis Vertical 0");
 		Assert.Equal(15, Stage.Player().position.z, 1);
-		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 900);
-		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
-		Assert.Equal(19, StageSelect.clearFlag);
+		Stage.ClearByShooting("25", 19);
 	}
 
 	[Fact]

@@ -28,11 +28,7 @@ public class LevelTwoTests
 	public void LevelTwoStageIsClearedByShootingItsTimetable()
 	{
 		Stage.Enter(12, 12);
-		Assert.Equal("20", Stage.Hud("REST"));
-		PlayerDamage.playerHitPoints = 100;
-		LevelOneTests.FightUntil(() => Stage.Hud("REST") == "0", 600);
-		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
-		Assert.Equal(13, StageSelect.clearFlag);
+		Stage.ClearByShooting("20", 13);
 	}
 
 	[Fact]

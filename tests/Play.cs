@@ -117,4 +117,29 @@ static class Stage
 				return t.Substring(t.IndexOf(':') + 1).Trim();
 		return null;
 	}
+
+	// Aims at the nearest enemy and fires: a missile while there are any, else a beam.
+	public static void FightUntil(System.Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.3f)
+		{
+			GameObject enemy = Nearest();
+			if (enemy != null)
+			{
+				Aim(enemy.transform.position, 3);
+				Play.Do(int.Parse(Hud("MISSILE")) > 0 ? "press X" : "press Z");
+			}
+			Play.Do("wait 0.2");
+		}
+	}
+
+	// Shoots the stage's whole timetable down, lives topped up, and sees the clear raise clearFlag.
+	public static void ClearByShooting(string rest, int clearFlag)
+	{
+		Assert.Equal(rest, Hud("REST"));
+		PlayerDamage.playerHitPoints = 100;
+		FightUntil(() => Hud("REST") == "0", 900);
+		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
+		Assert.Equal(clearFlag, StageSelect.clearFlag);
+	}
 }
