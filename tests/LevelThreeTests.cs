@@ -15,10 +15,11 @@ public class LevelThreeTests
 	{
 		Stage.Enter(18, 18);
 		Assert.Equal(new[] { "3" }, Play.asked);
+		Assert.Equal("25", Stage.Hud("REST"));
 		PlayerDamage.playerHitPoints = 100;
 		Play.Do("axis Vertical 1", "wait 40", "axis Vertical 0");
 		Assert.Equal(15, Stage.Player().position.z, 1);
-		Stage.ClearByShooting("25", 19);
+		Stage.ClearByShooting(Stage.Hud("REST"), 19);
 	}
 
 	[Fact]
