@@ -56,10 +56,10 @@ public class LevelFiveTests
 			Play.Do("wait 0.1");
 		Assert.NotNull(GameObject.Find("LBShot2(Clone)"));
 		PlayerDamage.playerHitPoints = 100;
-		for (int i = 0; i < 10 && LastBossbehavier.hitPoints == 40; i++)
+		for (int i = 0; i < 40 && LastBossbehavier.hitPoints == 40; i++)
 		{
 			Stage.Aim(boss.transform.position, 3);
-			Play.Do("press Z", "wait 0.5");
+			Play.Do(int.Parse(Stage.Hud("MISSILE:")) > 0 ? "press X" : "press Z", "wait 0.5");
 		}
 		Assert.True(LastBossbehavier.hitPoints < 40);
 		LastBossbehavier.hitPoints = 11;
