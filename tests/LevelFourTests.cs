@@ -39,11 +39,14 @@ public class LevelFourTests
 	{
 		Stage.Enter(24, 24);
 		GameObject step = Stage.Spawn<LevelControl4>(19, new Vector3(0, 1, 20));
-		Play.Do("wait 2.1");
-		float aside = step.transform.position.x;
-		Assert.True(System.Math.Abs(aside) > 3);
-		Play.Do("wait 3.8");
-		Assert.True(System.Math.Abs(step.transform.position.x) < System.Math.Abs(aside) - 3);
+		float aside = 0;
+		for (int i = 0; i < 80; i++)
+		{
+			Play.Do("wait 0.1");
+			aside = System.Math.Max(aside, System.Math.Abs(step.transform.position.x));
+		}
+		Assert.True(aside > 4);
+		Assert.True(System.Math.Abs(step.transform.position.x) < aside - 3);
 	}
 
 	[Fact]

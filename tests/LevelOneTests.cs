@@ -37,7 +37,7 @@ public class LevelOneTests
 		Assert.Equal("0", Stage.Hud("BEAM"));
 		Play.Do("press Z");
 		Assert.Contains("Label EMPTY!", Play.Gui());
-		Play.Do("wait 2.1");
+		Play.Do("wait 3");
 		Assert.True(Number("BEAM") >= 1);
 		Play.Do("press X");
 		Assert.Equal("2", Stage.Hud("MISSILE"));

@@ -22,6 +22,7 @@ static class Play
 		StageSelect.tutorialFlag = 0;
 		Scenes.menu = menu;
 		UnityEngine.Random.Seed(1);
+		Engine.frameCount = 0;
 		output = new StringWriter();
 		asked = new List<string>();
 		Assert.True(Host.Start(scene, output));
