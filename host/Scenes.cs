@@ -23,6 +23,10 @@ public static class Scenes
 			case "4": build = () => Level4(new Color(0.2f, 0.2f, 0.2f, 1)); break;
 			case "4night": build = () => Level4(new Color(0, 0, 0, 1)); break;
 			case "5": build = Level5; break;
+			case "LevelStart": build = Prototype; break;
+			case "First": build = () => Older<LevelControlFirst>(); break;
+			case "Normal": build = () => Older<LevelControlNormal>(); break;
+			case "Hard": build = () => Older<LevelControlHard>(); break;
 		}
 		if (build == null)
 			return null;
@@ -445,6 +449,65 @@ public static class Scenes
 		shot.hit1Particle = fire;
 		shot.LBShit1Particle = selfBomb;
 		return go.transform;
+	}
+
+	// The enemies of the older builds, by the heights at which their levels bring them in.
+	static Transform OldEnemy(int number)
+	{
+		GameObject go;
+		switch (number)
+		{
+			case 1:
+				go = Sphere(Enemy<EnemyAction>("Enemy", 0.5f, true));
+				EnemyDamage damage = Inspector(go.AddComponent<EnemyDamage>());
+				damage.enemyAction = go.GetComponent<EnemyAction>();
+				damage.enemyAction.enemyDamage = damage;
+				return go.transform;
+			case 2: return Sphere(Enemy<EnemyBehavierProto>("Proto", 0.5f, true)).transform;
+			case 3: return Enemy<eg>("Eg", 0.5f, true).transform;
+			case 4: return Walker("Normal", 2);
+			case 5: return Walker("Fast", 3);
+			case 6: return Tower();
+			case 7: return Enemy(3);
+			case 8: return Enemy(4);
+			case 9: return Afro();
+		}
+		return Walker("Slow", 1);
+	}
+
+	static void Prototype()
+	{
+		GameObject player = Stage(false);
+		LevelControl control = Control<LevelControl>(player);
+		control.enabled = false;
+		for (int i = 1; i <= 10; i++)
+			Set(control, "enemy" + i, OldEnemy(i));
+		control.enemyTest = OldEnemy(1);
+		control.enemytestY = 1;
+		GameObject wall = new GameObject("Wall");
+		wall.transform.position = new Vector3(0, 0, -6);
+		Box(wall, new Vector3(40, 2.5f, 1), true);
+		wall.AddComponent<WallAction>();
+		control.wall = wall.transform;
+		GameObject start = new GameObject("LevelStart");
+		Inspector(start.AddComponent<LevelStart>()).levelC = control;
+		Inspector(start.AddComponent<LevelGUI>());
+		GameObject ammo = new GameObject("Ammo");
+		ammo.AddComponent<GUIText>();
+		ammo.AddComponent<Ammo>().ammoTotal = 6;
+		GameObject obstacle = new GameObject("Obstacle");
+		obstacle.tag = "Obstacle";
+		obstacle.transform.position = new Vector3(6, 1, 6);
+		Box(obstacle, new Vector3(2, 2, 2), true);
+		obstacle.AddComponent<AudioSource>();
+		Inspector(obstacle.AddComponent<Obstacle>());
+	}
+
+	static void Older<T>() where T : MonoBehaviour
+	{
+		T control = Control<T>(Stage(false));
+		for (int i = 1; i <= 10; i++)
+			Set(control, "enemy" + i, typeof(T) == typeof(LevelControlHard) && i == 9 ? Tower() : OldEnemy(i));
 	}
 
 	static void Level0()

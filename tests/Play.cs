@@ -21,6 +21,11 @@ static class Play
 		StageSelect.clearFlag = 0;
 		StageSelect.tutorialFlag = 0;
 		Scenes.menu = menu;
+		PlayerDamage.playerHitPoints = 3;
+		PlayerDamage.gameSetFlag = false;
+		CameraControl.score = 0;
+		CameraControl.enemyNumber = 0;
+		CameraControl.cameraTotal = 0;
 		UnityEngine.Random.Seed(1);
 		Engine.frameCount = 0;
 		output = new StringWriter();
