@@ -13,7 +13,7 @@ static class Play
 
 	public static void Start(string scene, string prefs = "", string menu = "StageSelect")
 	{
-		PlayerPrefs.path = Path.GetTempFileName();
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
 		File.WriteAllText(PlayerPrefs.path, prefs);
 		StageSelect.dataLoadFlag = false;
 		StageSelect.stageSelectFlag = false;
