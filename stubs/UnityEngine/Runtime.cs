@@ -92,15 +92,10 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static string path = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "PlayerPrefs.txt";
-		static Dictionary<string, int> values;
-		static string loadedFrom;
 
 		static Dictionary<string, int> Values()
 		{
-			if (values != null && loadedFrom == path)
-				return values;
-			values = new Dictionary<string, int>();
-			loadedFrom = path;
+			Dictionary<string, int> values = new Dictionary<string, int>();
 			if (File.Exists(path))
 				foreach (string line in File.ReadAllLines(path))
 				{
@@ -120,7 +115,8 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
-			Values()[key] = value;
+			Dictionary<string, int> values = Values();
+			values[key] = value;
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, int> pair in values)
 				lines.Add(pair.Key + "\t" + pair.Value);
