@@ -8,13 +8,11 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
 		public bool freezeRotation;
-		public float mass = 1;
 
 		public void AddForce(Vector3 force)
 		{
-			velocity = velocity + force / mass * Time.fixedDeltaTime;
+			velocity = velocity + force * Time.fixedDeltaTime;
 		}
 
 		public void AddForce(float x, float y, float z)
@@ -51,32 +49,14 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
 		public float pitch = 1;
-		public bool loop;
-		public bool isPlaying;
-		internal AudioClip lastPlayed;
-
-		public void Play()
-		{
-			isPlaying = clip;
-			lastPlayed = clip;
-		}
 
 		public void PlayOneShot(AudioClip shot)
 		{
-			lastPlayed = shot;
-		}
-
-		public void PlayOneShot(AudioClip shot, float volumeScale)
-		{
-			lastPlayed = shot;
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 
@@ -126,7 +106,6 @@ namespace UnityEngine
 
 	public sealed class ParticleEmitter : Component
 	{
-		public bool emit = true;
 	}
 
 	public sealed class Camera : Behaviour

@@ -18,10 +18,6 @@ namespace UnityEngine
 			Engine.all.Add(this);
 		}
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public Transform transform
 		{
 			get { return ownTransform; }

@@ -35,16 +35,6 @@ namespace UnityEngine
 			return !(a == b);
 		}
 
-		public override bool Equals(object o)
-		{
-			return ReferenceEquals(this, o);
-		}
-
-		public override int GetHashCode()
-		{
-			return base.GetHashCode();
-		}
-
 		public static void Destroy(Object obj)
 		{
 			if (obj)

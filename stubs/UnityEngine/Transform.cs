@@ -64,13 +64,13 @@ namespace UnityEngine
 			localScale = s;
 		}
 
-		public Vector3 TransformPoint(Vector3 p)
+		internal Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 inParent = localPosition + localRotation * Vector3.Scale(localScale, p);
 			return parentTransform ? parentTransform.TransformPoint(inParent) : inParent;
 		}
 
-		public Vector3 InverseTransformPoint(Vector3 p)
+		internal Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 inParent = parentTransform ? parentTransform.InverseTransformPoint(p) : p;
 			Vector3 v = Quaternion.Inverse(localRotation) * (inParent - localPosition);
