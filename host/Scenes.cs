@@ -334,10 +334,11 @@ public static class Scenes
 
 	static void Level2()
 	{
-		GameObject player = Stage(true);
-		LevelControl2 control = Control<LevelControl2>(player);
-		Enemies(control, 13);
-		LevelControl2B boss = BossControl<LevelControl2B>(player, control, "LControl2b");
+		Level<LevelControl2, LevelControl2B>(13, "LControl2b", () => new[] { TowerKing(), Enemy(13), Enemy(2), Enemy(1), Enemy(7) });
+	}
+
+	static Transform TowerKing()
+	{
 		GameObject boss1 = Enemy<Boss1Behavier>("Boss1", 0.5f, true);
 		boss1.GetComponent<Boss1Behavier>().moveSpeed = 0.05f;
 		GameObject under = Prefab("Boss1Under");
@@ -347,48 +348,39 @@ public static class Scenes
 		under.AddComponent<MeshRenderer>();
 		Inspector(under.AddComponent<q>());
 		boss1.GetComponent<Boss1Behavier>().boss1Under = under.transform;
-		boss.enemy1 = boss1.transform;
-		boss.enemy2 = Enemy(13);
-		boss.enemy3 = Enemy(2);
-		boss.enemy4 = Enemy(1);
-		boss.enemy5 = Enemy(7);
+		return boss1.transform;
 	}
 
 	static void Level3()
 	{
-		GameObject player = Stage(true);
-		LevelControl3 control = Control<LevelControl3>(player);
-		Enemies(control, 17);
-		LevelControl3B boss = BossControl<LevelControl3B>(player, control, "LControl3b");
-		GameObject king = Enemy<FlyKingBehavier>("BirdKing", 0.5f, true);
-		king.GetComponent<FlyKingBehavier>().downSpeed = 20;
-		boss.enemy1 = king.transform;
-		int[] helpers = { 13, 14, 17, 15, 16, 8, 11, 1, 2 };
-		for (int i = 0; i < helpers.Length; i++)
-			Set(boss, "enemy" + (i + 2), Enemy(helpers[i]));
+		Level<LevelControl3, LevelControl3B>(17, "LControl3b", () =>
+		{
+			GameObject king = Enemy<FlyKingBehavier>("BirdKing", 0.5f, true);
+			king.GetComponent<FlyKingBehavier>().downSpeed = 20;
+			return new[] { king.transform, Enemy(13), Enemy(14), Enemy(17), Enemy(15), Enemy(16), Enemy(8), Enemy(11), Enemy(1), Enemy(2) };
+		});
 	}
 
-	// The boss's control of a level, which starts disabled until the level's control hands over to it.
-	static T BossControl<T>(GameObject player, MonoBehaviour level, string field) where T : MonoBehaviour
+	// A stage of the walking player: the level's control with its enemies by number, and the boss's
+	// control, which starts disabled until the level's control hands over to it, with the boss and the
+	// others that its code brings in.
+	static void Level<T, TBoss>(int count, string bossField, Func<Transform[]> bossEnemies) where T : MonoBehaviour where TBoss : MonoBehaviour
 	{
-		T boss = Control<T>(player);
+		GameObject player = Stage(true);
+		T control = Control<T>(player);
+		Enemies(control, count);
+		TBoss boss = Control<TBoss>(player);
 		boss.enabled = false;
-		Set(level, field, boss);
-		return boss;
+		Set(control, bossField, boss);
+		Transform[] prefabs = bossEnemies();
+		for (int i = 0; i < prefabs.Length; i++)
+			Set(boss, "enemy" + (i + 1), prefabs[i]);
 	}
 
 	static void Level4(Color ambient)
 	{
 		RenderSettings.ambientLight = ambient;
-		GameObject player = Stage(true);
-		LevelControl4 control = Control<LevelControl4>(player);
-		Enemies(control, 20);
-		LevelControl4B boss = BossControl<LevelControl4B>(player, control, "LControl4b");
-		for (int i = 1; i <= 3; i++)
-			Set(boss, "enemy" + i, Numbers(i));
-		int[] helpers = { 17, 19, 18, 20, 8, 1, 2 };
-		for (int i = 0; i < helpers.Length; i++)
-			Set(boss, "enemy" + (i + 4), Enemy(helpers[i]));
+		Level<LevelControl4, LevelControl4B>(20, "LControl4b", () => new[] { Numbers(1), Numbers(2), Numbers(3), Enemy(17), Enemy(19), Enemy(18), Enemy(20), Enemy(8), Enemy(1), Enemy(2) });
 	}
 
 	// The number enemies of the boss Numbers, to be shot in the order of their names.
@@ -407,14 +399,7 @@ public static class Scenes
 
 	static void Level5()
 	{
-		GameObject player = Stage(true);
-		LevelControl5 control = Control<LevelControl5>(player);
-		Enemies(control, 22);
-		LevelControl5B boss = BossControl<LevelControl5B>(player, control, "LControl5b");
-		boss.enemy1 = LastBoss();
-		int[] helpers = { 21, 18, 19, 13, 20, 17, 14, 16, 11 };
-		for (int i = 0; i < helpers.Length; i++)
-			Set(boss, "enemy" + (i + 2), Enemy(helpers[i]));
+		Level<LevelControl5, LevelControl5B>(22, "LControl5b", () => new[] { LastBoss(), Enemy(21), Enemy(18), Enemy(19), Enemy(13), Enemy(20), Enemy(17), Enemy(14), Enemy(16), Enemy(11) });
 	}
 
 	static Transform LastBoss()
