@@ -32,6 +32,11 @@ public class OlderBuildTests
 	public void PrototypeIsWonByDefeating25EnemiesAndLostAtLifeZero()
 	{
 		Play.Start("LevelStart");
+		Play.Do("click 400 280");
+		PlayerDamage.playerHitPoints = 1;
+		Play.Do("wait 30");
+		Assert.Contains("Label GameOver", Play.Gui());
+		Play.Start("LevelStart");
 		Play.Do("click 400 280", "wait 1.5");
 		Assert.Single(Stage.Enemies());
 		Play.Do("press EnemyRespawn");
@@ -39,9 +44,6 @@ public class OlderBuildTests
 		PlayerDamage.playerHitPoints = 100;
 		Stage.FightUntil(() => Stage.Hud("REST") == "0", 900);
 		Assert.Contains("Label YOU DID IT !!", Play.Gui());
-		PlayerDamage.playerHitPoints = 1;
-		Play.Do("wait 30");
-		Assert.Contains("Label GameOver", Play.Gui());
 	}
 
 	[Fact]

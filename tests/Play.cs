@@ -21,11 +21,22 @@ static class Play
 		StageSelect.clearFlag = 0;
 		StageSelect.tutorialFlag = 0;
 		Scenes.menu = menu;
+		// A new run of the game starts with the statics as they are declared.
 		PlayerDamage.playerHitPoints = 3;
 		PlayerDamage.gameSetFlag = false;
 		CameraControl.score = 0;
 		CameraControl.enemyNumber = 0;
 		CameraControl.cameraTotal = 0;
+		TextureChange.aseFlag = false;
+		TextureChange.laughFlag = false;
+		CatcherBehavier.catcherFlag = false;
+		LevelControl4B.turnEndFlag = false;
+		LevelControl4B.missShotFlag = false;
+		LevelControl4B.turnNumber = 0;
+		LevelControl4B.numbersLife = 10;
+		LastBossbehavier.hitPoints = 40;
+		LastBossbehavier.shot1No = 0;
+		LastBossbehavier.shot2No = 0;
 		UnityEngine.Random.Seed(1);
 		Engine.frameCount = 0;
 		output = new StringWriter();
