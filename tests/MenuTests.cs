@@ -76,6 +76,7 @@ public class MenuTests
 		Assert.Equal(2, Play.Gui().FindAll(t => t == "Button 1").Count);
 		StageSelect.dataLoadFlag = false;
 		StageSelect.clearFlag = 0;
+		PlayerPrefs.Open(PlayerPrefs.path);
 		Host.Start("GameMenu", Play.output);
 		Assert.Contains("Label L1", Play.Gui());
 		Assert.Contains("clearFlag\t6", File.ReadAllText(PlayerPrefs.path));

@@ -13,8 +13,9 @@ static class Play
 
 	public static void Start(string scene, string prefs = "", string menu = "StageSelect")
 	{
-		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
-		File.WriteAllText(PlayerPrefs.path, prefs);
+		string file = Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt");
+		File.WriteAllText(file, prefs);
+		PlayerPrefs.Open(file);
 		StageSelect.dataLoadFlag = false;
 		StageSelect.stageSelectFlag = false;
 		StageSelect.buttonOnFlag = -1;

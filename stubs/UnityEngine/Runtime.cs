@@ -92,10 +92,20 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static string path = Environment.GetEnvironmentVariable("GAME_PREFS") ?? "PlayerPrefs.txt";
+		static Dictionary<string, int> values;
+
+		// Takes the prefs from another file, as a new run of the game does.
+		internal static void Open(string file)
+		{
+			path = file;
+			values = null;
+		}
 
 		static Dictionary<string, int> Values()
 		{
-			Dictionary<string, int> values = new Dictionary<string, int>();
+			if (values != null)
+				return values;
+			values = new Dictionary<string, int>();
 			if (File.Exists(path))
 				foreach (string line in File.ReadAllLines(path))
 				{
@@ -115,8 +125,7 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
-			Dictionary<string, int> values = Values();
-			values[key] = value;
+			Values()[key] = value;
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, int> pair in values)
 				lines.Add(pair.Key + "\t" + pair.Value);
