@@ -492,7 +492,7 @@ public static class Scenes
 	{
 		T control = Control<T>(Stage(false));
 		for (int i = 1; i <= 10; i++)
-			Set(control, "enemy" + i, typeof(T) == typeof(LevelControlHard) && i == 9 ? Tower() : OldEnemy(i));
+			Set(control, "enemy" + i, typeof(T) == typeof(LevelControlHard) && i == 9 ? Tower() : typeof(T) != typeof(LevelControlFirst) && i == 4 ? Enemy(3) : OldEnemy(i));
 	}
 
 	static void Level0()

@@ -85,6 +85,36 @@ public class OlderBuildTests
 	}
 
 	[Fact]
+	public void NormalAndHardDropTheirHighEnemyOntoTheStageWhereItIsShot()
+	{
+		foreach (string button in new[] { "600 440", "600 540" })
+		{
+			Play.Start("GameMenu", "", "GameMenuEGW");
+			Play.Do("click " + button);
+			Vector3 high = new Vector3(0, 51, 12);
+			GameObject enemy = button == "600 440" ? Stage.Spawn<LevelControlNormal>(4, high) : Stage.Spawn<LevelControlHard>(4, high);
+			Play.Do("wait 4");
+			Assert.True(enemy.transform.position.y < 2);
+			Play.Do("press X", "wait 3");
+			Assert.False(enemy);
+		}
+	}
+
+	[Fact]
+	public void AfterALostLevelTheNextLevelsTurretFires()
+	{
+		Play.Start("GameMenu", "", "GameMenuEGW");
+		Play.Do("click 600 340");
+		PlayerDamage.playerHitPoints = 1;
+		Stage.Spawn<LevelControlFirst>(2, new Vector3(0, 1, 3));
+		Play.Do("wait 3");
+		Assert.Contains("Label GameOver", Play.Gui());
+		Play.Do("wait 3", "click 600 440", "press Z");
+		Assert.Equal("5", Stage.Hud("BEAM"));
+		Assert.NotNull(GameObject.FindWithTag("Shoot0"));
+	}
+
+	[Fact]
 	public void OlderEnemiesWalkHurtDieAndColourAsTheyNear()
 	{
 		Play.Start("GameMenu", "", "GameMenuEGW");

@@ -18,6 +18,7 @@ public class GameMenuEGW : UnityEngine.MonoBehaviour
     public virtual void Start() {
         CameraControl.score = 0;
         PlayerDamage.playerHitPoints = 3;
+        PlayerDamage.gameSetFlag = false;
         CameraControl.enemyNumber = 0;
         CameraControl.cameraTotal = 0;
     }
