@@ -98,6 +98,19 @@ public class LevelThreeTests
 	}
 
 	[Fact]
+	public void ABlackHoleThatRamsThePlayerLetsMissilesFlyOn()
+	{
+		Stage.Enter(18, 18);
+		GameObject hole = Stage.Spawn<LevelControl3>(17, new Vector3(0, 1, 3));
+		Play.Do("wait 3");
+		Assert.False(hole);
+		Assert.Equal("2", Stage.Hud("LIFE"));
+		GameObject target = Stage.Spawn<LevelControl3>(1, new Vector3(0, 1, 10));
+		Play.Do("press X", "wait 3.5");
+		Assert.False(target);
+	}
+
+	[Fact]
 	public void BirdKingCirclesDivesStrikesAndClimbsAway()
 	{
 		Stage.Enter(23, 23);

@@ -174,6 +174,7 @@ public class CatcherBehavier : MonoBehaviour {
 		CameraControl.enemyNumber--;
 		//スコア+1
 		CameraControl.score++;
+		catcherFlag = false;
 
 		Destroy(gameObject);
 	}
