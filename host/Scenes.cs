@@ -415,9 +415,9 @@ public static class Scenes
 		homing.lBShoot1Par = fire;
 		boss.shot1 = shot1.transform;
 		boss.shot2 = Shot2("LBShot2", 4);
-		boss.shot2Ready = Shot2("LBShot2Ready", 0);
+		boss.shot2Ready = Prefab("LBShot2Ready").transform;
 		GameObject guard = Prefab("BeamGuard");
-		guard.tag = "Ifield";
+		guard.tag = "Mfield";
 		Box(guard, new Vector3(4, 3, 1), true);
 		boss.beamGuard = guard.transform;
 		return go.transform;

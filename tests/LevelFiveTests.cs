@@ -24,6 +24,21 @@ public class LevelFiveTests
 	}
 
 	[Fact]
+	public void EveryPhantomIsShotDown()
+	{
+		Stage.Enter(30, 30);
+		for (int i = 0; i < 2; i++)
+		{
+			int score = CameraControl.score;
+			GameObject phantom = Stage.Spawn<LevelControl5>(21, new Vector3(0, 1, 10));
+			Play.Do("press X", "wait 3.5");
+			Assert.False(phantom);
+			Assert.Equal(score + 1, CameraControl.score);
+		}
+		Assert.Equal("3", Stage.Hud("LIFE"));
+	}
+
+	[Fact]
 	public void TheGirlThanksThePlayerAndShootingHerEndsTheGame()
 	{
 		Stage.Enter(31, 31);
@@ -64,7 +79,7 @@ public class LevelFiveTests
 		Assert.True(LastBossbehavier.hitPoints < 40);
 		LastBossbehavier.hitPoints = 11;
 		Play.Do("wait 0.1");
-		Assert.Contains(Engine.SceneObjects(), o => o.tag == "Ifield" && o.transform.parent == boss.transform);
+		Assert.Contains(Engine.SceneObjects(), o => o.tag == "Mfield" && o.transform.parent == boss.transform);
 		Play.Do("wait 10");
 		Assert.Contains(Stage.Enemies(), e => e != boss && e.name != "LBShot2(Clone)");
 		LastBossbehavier.hitPoints = 0;
@@ -75,6 +90,38 @@ public class LevelFiveTests
 		Assert.Equal(new[] { "5" }, Play.asked);
 		Play.Do("wait 10");
 		Assert.Equal(new[] { "5", "GameMenu" }, Play.asked);
+	}
+
+	[Fact]
+	public void ABeamAtTheLastBossPassesItsChargeMarker()
+	{
+		Stage.Enter(35, 35);
+		for (int i = 0; i < 120 && !GameObject.Find("LBShot2Ready(Clone)"); i++)
+			Play.Do("wait 0.1");
+		Stage.Aim(GameObject.Find("LBShot1(Clone)").transform.position, 3);
+		Play.Do("press Z", "wait 0.3");
+		GameObject boss = GameObject.Find("LastBoss(Clone)");
+		int life = LastBossbehavier.hitPoints;
+		Stage.Aim(boss.transform.position, 3);
+		Play.Do("press Z", "wait 0.5");
+		Assert.Equal(life - 1, LastBossbehavier.hitPoints);
+		Assert.Equal(1, LastBossbehavier.shot2No);
+	}
+
+	[Fact]
+	public void TheLastBossGuardStopsBeamsButNotMissiles()
+	{
+		Stage.Enter(35, 35);
+		LastBossbehavier.hitPoints = 11;
+		Play.Do("wait 0.1");
+		GameObject boss = GameObject.Find("LastBoss(Clone)");
+		Stage.Aim(boss.transform.position, 3);
+		Play.Do("press Z", "wait 0.5");
+		Assert.Equal(11, LastBossbehavier.hitPoints);
+		Assert.Contains(Engine.SceneObjects(), o => o.name == "HitParticle(Clone)");
+		Stage.Aim(boss.transform.position, 3);
+		Play.Do("press X", "wait 1");
+		Assert.Equal(8, LastBossbehavier.hitPoints);
 	}
 
 	[Fact]

@@ -9,7 +9,7 @@ public class PhantomKingbehavier : MonoBehaviour
 	public int attackDamage = 1;
 	public float moveSpeed = 1.0f;
 	private bool deathFlag = false;
-	public static int hitPoints = 3;
+	public int hitPoints = 3;
 	CameraRect cameraRect;
 
 	public Rigidbody rigidB;
