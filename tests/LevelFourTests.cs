@@ -35,6 +35,16 @@ public class LevelFourTests
 	}
 
 	[Fact]
+	public void ABeamWallAtADiagonalBearingIsKilledByAMissile()
+	{
+		Stage.Enter(24, 24);
+		GameObject wall = Stage.Spawn<LevelControl4>(18, new Vector3(8, 1, 8));
+		Shoot(wall, "X");
+		Play.Do("wait 0.6");
+		Assert.Equal(0, wall.GetComponent<Ifieldbehavier>().hitPoints);
+	}
+
+	[Fact]
 	public void SideStepJumpsAsideInTurns()
 	{
 		Stage.Enter(24, 24);
