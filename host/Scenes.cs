@@ -340,6 +340,7 @@ public static class Scenes
 	static Transform TowerKing()
 	{
 		GameObject boss1 = Enemy<Boss1Behavier>("Boss1", 0.5f, true);
+		boss1.GetComponent<BoxCollider>().size = new Vector3(1.5f, 1, 1.5f);
 		boss1.GetComponent<Boss1Behavier>().moveSpeed = 0.05f;
 		GameObject under = Prefab("Boss1Under");
 		Box(under, Vector3.one, true);

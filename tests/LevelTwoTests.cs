@@ -101,8 +101,8 @@ public class LevelTwoTests
 		Stage.Aim(new Vector3(boss.transform.position.x, 1, boss.transform.position.z), 3);
 		Play.Do("press X", "wait 1.5");
 		Assert.Equal("28", Stage.Hud("HEIGHT"));
-		Boss1Behavier.underLife = 0;
-		Play.Do("wait 0.02");
+		PlayerDamage.playerHitPoints = 100;
+		Stage.FightUntil(() => Stage.Hud("HEIGHT") == "0", 300);
 		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
 		Assert.Equal(18, StageSelect.clearFlag);
 		Play.Do("wait 5");
