@@ -23,8 +23,17 @@ public static class Program
 			return 1;
 		string line;
 		while ((line = Console.ReadLine()) != null)
-			if (!Host.Do(line, Console.Out))
-				break;
+		{
+			try
+			{
+				if (!Host.Do(line, Console.Out))
+					break;
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+			{
+				Console.Out.WriteLine("bad command " + line.Trim() + ": " + e.Message);
+			}
+		}
 		return 0;
 	}
 }

@@ -95,7 +95,7 @@ public class LevelControl : MonoBehaviour
 		keikaTime = Time.time;
 		if (CameraControl.enemyNumber == 0 && enemy0KihonTime == 0) enemy0KihonTime = (int)Time.time;
 		if (enemy0KihonTime != 0) enemy0KeikaTime = (int)Time.time;
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", keikaTime, kihonTime), nextTime[enemyNo])) || !(enemy0KeikaTime - enemy0KihonTime <= 0.1f))
+		if (enemyNo < nextTime.length && (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", keikaTime, kihonTime), nextTime[enemyNo])) || !(enemy0KeikaTime - enemy0KihonTime <= 0.1f)))
 		{
 			EnemyInstant();
 			enemyNo++;

@@ -87,13 +87,16 @@ public class LevelThreeTests
 		Play.Do("press X");
 		GameObject missile = GameObject.FindWithTag("Shoot1");
 		float nearest = 100;
+		float smallest = missile.transform.localScale.x;
 		for (int i = 0; i < 100 && missile; i++)
 		{
 			nearest = System.Math.Min(nearest, Vector3.Distance(missile.transform.position, point.position));
+			smallest = System.Math.Min(smallest, missile.transform.localScale.x);
 			Play.Do("wait 0.04");
 		}
 		Assert.False(missile);
 		Assert.True(nearest < 0.5f);
+		Assert.Equal(0.8f, smallest, 2);
 		Assert.Equal(3, hole.GetComponent<CatcherBehavier>().hitPoints);
 	}
 

@@ -116,4 +116,22 @@ public class MenuTests
 		Assert.Contains("scene Nowhere is not built here", Play.output.ToString());
 		Assert.Equal(new[] { "Texture title", "Button START" }, Play.Gui());
 	}
+
+	[Fact]
+	public void ABadCommandIsReportedAndThePlayGoesOn()
+	{
+		Play.Start("GameMenu");
+		TextWriter stdout = System.Console.Out;
+		TextReader stdin = System.Console.In;
+		StringWriter output = new StringWriter();
+		System.Console.SetOut(output);
+		System.Console.SetIn(new StringReader("wait\nwait soon\nclick 400 500\ngui\n"));
+		int code = Program.Main(new[] { "GameMenu" });
+		System.Console.SetOut(stdout);
+		System.Console.SetIn(stdin);
+		Assert.Equal(0, code);
+		Assert.Contains("bad command wait:", output.ToString());
+		Assert.Contains("bad command wait soon:", output.ToString());
+		Assert.Contains("Stage Select", output.ToString());
+	}
 }

@@ -36,6 +36,9 @@ public class OlderBuildTests
 		PlayerDamage.playerHitPoints = 1;
 		Play.Do("wait 30");
 		Assert.Contains("Label GameOver", Play.Gui());
+		TextWriter stderr = System.Console.Error;
+		StringWriter errors = new StringWriter();
+		System.Console.SetError(errors);
 		Play.Start("LevelStart");
 		Play.Do("click 400 280", "wait 1.5");
 		Assert.Single(Stage.Enemies());
@@ -44,6 +47,9 @@ public class OlderBuildTests
 		PlayerDamage.playerHitPoints = 100;
 		Stage.FightUntil(() => Stage.Hud("REST") == "0", 900);
 		Assert.Contains("Label YOU DID IT !!", Play.Gui());
+		Play.Do("wait 1");
+		System.Console.SetError(stderr);
+		Assert.DoesNotContain("OutOfRange", errors.ToString());
 	}
 
 	[Fact]

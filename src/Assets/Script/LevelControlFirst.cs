@@ -78,7 +78,7 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
         if (CameraControl.enemyNumber == 0 && enemy0KihonTime == 0) enemy0KihonTime = (int) UnityEngine.Time.time;
         if (enemy0KihonTime != 0) enemy0KeikaTime = (int) UnityEngine.Time.time;
 
-        if (keikaTime-kihonTime > (int) nextTime[enemyNo] || enemy0KeikaTime-enemy0KihonTime > 0.1)
+        if (enemyNo < nextTime.length && (keikaTime-kihonTime > (int) nextTime[enemyNo] || enemy0KeikaTime-enemy0KihonTime > 0.1))
         {
             EnemyInstant();
             enemyNo += 1;
@@ -91,12 +91,13 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
 
     public virtual void EnemyInstant()
     {
+        int place = enemyNo;
         do
         {
             x = UnityEngine.Random.value * (float) 30 - (float) 15;
             z = UnityEngine.Random.value * (float) 30 - (float) 15;
 
-            switch (enemyNo)
+            switch (place)
             {
                 case 0:
                     x = (float) 8;
@@ -130,6 +131,7 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
             {
                 break;
             }
+            place = -1;
         }
         while (true);
 

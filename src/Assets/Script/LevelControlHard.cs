@@ -76,7 +76,7 @@ public class LevelControlHard : UnityEngine.MonoBehaviour
         if (CameraControl.enemyNumber == 0 && enemy0KihonTime == 0) enemy0KihonTime = (int) UnityEngine.Time.time;
         if (enemy0KihonTime != 0) enemy0KeikaTime = (int) UnityEngine.Time.time;
 
-        if (keikaTime-kihonTime > (int) nextTime[enemyNo] || enemy0KeikaTime-enemy0KihonTime > 0.01)
+        if (enemyNo < nextTime.length && (keikaTime-kihonTime > (int) nextTime[enemyNo] || enemy0KeikaTime-enemy0KihonTime > 0.01))
         {
             if (CameraControl.enemyNumber < 4)
             {

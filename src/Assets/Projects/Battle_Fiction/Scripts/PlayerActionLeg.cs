@@ -69,6 +69,7 @@ public class PlayerActionLeg: MonoBehaviour {
 			if((nenekiTimeNow-nenekiTimeStart)>20) {
 				nenekiFlag=false;
 				betobetoIns.transform.Translate(0,-100,0);
+				Destroy(betobetoIns.gameObject);
 			 }
 		}else{
 	 	 	 x=Input.GetAxis ("Horizontal")*Time.deltaTime*(int)rotateSpeed[shootFlag];

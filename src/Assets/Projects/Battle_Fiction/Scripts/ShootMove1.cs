@@ -16,6 +16,7 @@ public class ShootMove1: MonoBehaviour {
 	public Transform smoke;
 	public ParticleEmitter particleE;
 	public Transform hit1Particle;
+	private bool holeFlag=false;
 	// 開始時
 	void Start(){
 		entryPosition=GameObject.FindWithTag("Player").transform;
@@ -49,7 +50,7 @@ public class ShootMove1: MonoBehaviour {
 			shootSpeed-=0.2f;
 			if(shootSpeed<0) shootSpeed=0;
 			float distanceHole = Vector3.Distance (transform.position,new Vector3(CatchPoint.catcherX,1,CatchPoint.catcherZ));
-			if(distanceHole<0.5f)	StartCoroutine(Hole());
+			if(distanceHole<0.5f && !holeFlag)	StartCoroutine(Hole());
 		}else{
 			transform.Translate( Vector3.forward * Time.deltaTime * shootSpeed);
 			shootSpeed+=1;
@@ -60,6 +61,7 @@ public class ShootMove1: MonoBehaviour {
 		}
 		
 	IEnumerator Hole(){
+		holeFlag=true;
 		shootSpeed=0;
 		audio.PlayOneShot(blackHole);
 		iTween.ScaleAdd(this.gameObject, new Vector3(-0.2f, -0.2f, -0.2f), 0.5f);
