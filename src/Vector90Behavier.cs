@@ -148,6 +148,7 @@ public class Vector90Behavier : MonoBehaviour
 			}
 			else
 			{
+				random = (int)(UnityEngine.Random.value * 3) + 1;
 				taoreFlag = true;
 				yield return new WaitForSeconds(0.55f);
 				audio.PlayOneShot(goton);

@@ -137,6 +137,8 @@ public class enemybehavier : MonoBehaviour
 
     public virtual void Die()
     {
+        if (dead) return;
+        dead = true;
         if ((bool)cameraRect) cameraRect.DestroyReport();
         --CameraControl.enemyNumber;
         ++CameraControl.score;

@@ -66,7 +66,7 @@ public class AirBehavier : MonoBehaviour
 
 	private CameraLookAt cameraLookAt;
 
-	private object distantToPlayer;
+	private object distantToPlayer = float.PositiveInfinity;
 
 	public virtual void Start()
 	{
@@ -281,6 +281,8 @@ public class AirBehavier : MonoBehaviour
 
 	public virtual void Die()
 	{
+		if (dead) return;
+		dead = true;
 		if ((bool)cameraRect)
 		{
 			cameraRect.DestroyReport();

@@ -217,6 +217,8 @@ public class ZombieBehavier : MonoBehaviour
     }
 
     public void Die () {
+            if(dead) return;
+            dead = true;
             if(cameraRect){
                 cameraRect.DestroyReport();
             }

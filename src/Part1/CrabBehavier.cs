@@ -140,6 +140,8 @@ public class CrabBehavier : MonoBehaviour {
 	
 
 	public new void Die(){
+		if(dead) return;
+		dead = true;
 		if(cameraRect)cameraRect.DestroyReport();
 		CameraControl.enemyNumber--;
 		CameraControl.score++;

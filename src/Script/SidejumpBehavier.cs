@@ -243,6 +243,8 @@ public class SidejumpBehavier : MonoBehaviour {
 	
 /////***** 削除処理 *****/////
 	public virtual void Die () {
+		if(dead) return;
+		dead = true;
 		
 		// レポートの削除
 		if(cameraRect) cameraRect.DestroyReport();

@@ -199,6 +199,8 @@ public class Afrobehavier : MonoBehaviour
 
 	public virtual void Die()
 	{
+		if (dead) return;
+		dead = true;
 		if ((bool)cameraRect)
 		{
 			cameraRect.DestroyReport();

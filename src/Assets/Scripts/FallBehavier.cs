@@ -180,6 +180,8 @@ public class FallBehavier : MonoBehaviour{
 	}
 
 	public virtual void Die(){
+		if (dead) return;
+		dead = true;
 		if (cameraRect)
 		{
 			cameraRect.DestroyReport();

@@ -51,7 +51,8 @@ public class Peoplebehavier : MonoBehaviour
         }
 
         // プレイヤの体力がゼロになったら消える
-        if(PlayerDamage.gameSetFlag){
+        if(PlayerDamage.gameSetFlag && !dead && !thankyouFlag){
+            dead = true;
             StartCoroutine(Die());
         }
     }

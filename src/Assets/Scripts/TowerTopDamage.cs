@@ -94,6 +94,8 @@ public class TowerTopDamage : MonoBehaviour
 	}
 
 	public virtual void Die(){
+		if(dead) return;
+		dead = true;
 		if(cameraRect){			//カメラが枠に囲まれている場合
 			cameraRect.DestroyReport();
 		}

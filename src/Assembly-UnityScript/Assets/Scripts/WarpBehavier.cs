@@ -255,6 +255,8 @@ public class WarpBehavier : MonoBehaviour
 
 	public virtual void Die()
 	{
+		if (dead) return;
+		dead = true;
 		if ((bool)cameraRect)
 		{
 			cameraRect.DestroyReport();

@@ -167,6 +167,8 @@ public class CatcherBehavier : MonoBehaviour {
 
 	//キャッチャー死んだ時の処理
 	public virtual void Die(){
+		if(dead) return;
+		dead = true;
 		if(cameraRect){
 			cameraRect.DestroyReport();
 		}

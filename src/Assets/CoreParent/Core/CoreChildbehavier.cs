@@ -54,7 +54,7 @@ public class CoreChildbehavier : MonoBehaviour {
 			TextureChange.aseFlag = true;
 		}
 
-		if(distanceToPlayer < 2.8F){
+		if(distanceToPlayer < 2.8F && !deathFlag){
 			SelfBomb();
 		}
 

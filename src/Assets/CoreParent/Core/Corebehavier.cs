@@ -15,6 +15,8 @@ public class Corebehavier : MonoBehaviour {
 
 	public Transform coreChild;
 
+	private bool dead;
+
 	public virtual void Start () {
 		target = GameObject.FindWithTag("Player").transform;
 		cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
@@ -74,6 +76,8 @@ public class Corebehavier : MonoBehaviour {
 
 	//コアが死んだ時
 	public virtual IEnumerator Die () {
+		if(dead) yield break;
+		dead = true;
 		iTween.ScaleAdd(this.gameObject, new Vector3(-1, 0, 0), 0.5F);
 		yield return new WaitForSeconds(.4f);
 

@@ -215,6 +215,8 @@ public class GuruguruBehavier : MonoBehaviour
 
 	public virtual void Die()
 	{
+		if (dead) return;
+		dead = true;
 		if ((bool)cameraRect)
 		{
 			cameraRect.DestroyReport();

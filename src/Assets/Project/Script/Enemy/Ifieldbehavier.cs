@@ -202,6 +202,8 @@ public class Ifieldbehavier : MonoBehaviour
 
 	public virtual void Die()
 	{
+		if (dead) return;
+		dead = true;
 		if ((bool)cameraRect)
 		{
 			cameraRect.DestroyReport();

@@ -190,6 +190,8 @@ public class Kuttukibehavier : MonoBehaviour {
 	}
 	//死ぬ処理
 	public void Die () {
+		if(dead) return;
+		dead = true;
 		if (cameraRect)
 			cameraRect.DestroyReport();
 		//エネミーの数を記録
