@@ -236,6 +236,8 @@ public class Boss1Behavier : MonoBehaviour
 
 	public void Die () 
 	{
+		if (dead) return;
+		dead = true;
 		if(cameraRect) 
 			cameraRect.DestroyReport();
 

@@ -137,4 +137,21 @@ public class LevelFiveTests
 		Assert.True(score > 3);
 		Assert.Equal(score, StageSelect.highScore2);
 	}
+
+	[Fact]
+	public void TheLastBossChargedShotThatEndsTheGameIsCountedOnce()
+	{
+		Stage.Enter(35, 35);
+		GameObject shot = null;
+		for (int i = 0; i < 3000 && (!shot || Vector3.Distance(shot.transform.position, Stage.Player().position) > 1.5f); i++)
+		{
+			shot = GameObject.Find("LBShot2(Clone)");
+			Play.Do("wait 0.02");
+		}
+		PlayerDamage.playerHitPoints = 1;
+		Play.Do("wait 0.5");
+		Assert.False(shot);
+		Assert.Equal("0", Stage.Hud("LIFE:"));
+		Assert.Equal(0, LastBossbehavier.shot2No);
+	}
 }

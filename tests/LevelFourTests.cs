@@ -109,6 +109,21 @@ public class LevelFourTests
 		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
 		Assert.Equal(30, StageSelect.clearFlag);
 	}
+
+	[Fact]
+	public void ANumberThatTakesTheLastLifeEndsTheTurnAndTheGameOnce()
+	{
+		Stage.Enter(29, 29);
+		Play.Do("wait 1.1");
+		PlayerDamage.playerHitPoints = 1;
+		for (int i = 0; i < 600 && Stage.Hud("LIFE:") != "0"; i++)
+			Play.Do("wait 0.1");
+		Play.Do("wait 0.1");
+		Assert.Contains("Label GAMEOVER", Play.Gui());
+		Assert.Empty(Stage.Enemies());
+		Assert.Equal(3, CameraControl.score);
+		Assert.Equal(0, CameraControl.enemyNumber);
+	}
 }
 
 static class Sorting

@@ -135,4 +135,26 @@ public class LevelThreeTests
 		Assert.Contains("Label STAGE CLEAR !!", Play.Gui());
 		Assert.Equal(24, StageSelect.clearFlag);
 	}
+
+	[Fact]
+	public void BirdKingShotAgainAsItFallsDiesOnce()
+	{
+		Stage.Enter(23, 23);
+		PlayerDamage.playerHitPoints = 100;
+		Play.Do("wait 0.1");
+		GameObject king = GameObject.Find("BirdKing(Clone)");
+		for (int i = 0; i < 300 && (king.transform.position.y > 3 || Vector3.Distance(king.transform.position, Stage.Player().position) > 10); i++)
+			Play.Do("wait 0.1");
+		FlyKingBehavier.hitPoints = 1;
+		Stage.Aim(king.transform.position, 3);
+		Play.Do("press Z", "wait 0.2");
+		Vector3 felled = king.transform.position;
+		Stage.Aim(king.transform.position, 3);
+		Play.Do("press X", "wait 1");
+		Assert.Equal(felled.x, king.transform.position.x, 1);
+		Assert.Equal(felled.z, king.transform.position.z, 1);
+		Play.Do("wait 3");
+		Assert.False(king);
+		Assert.Equal(1, CameraControl.score);
+	}
 }

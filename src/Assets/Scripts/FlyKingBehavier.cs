@@ -164,7 +164,7 @@ public class FlyKingBehavier : MonoBehaviour{
 		{
 			audio.PlayOneShot(hit1);
 		}
-		if (hitPoints <= 0)
+		if (hitPoints <= 0 || deathFlag)
 		{
 		}
 		else
@@ -210,6 +210,7 @@ public class FlyKingBehavier : MonoBehaviour{
 			{
 				StartCoroutine(Vib());
 				hitPoints -= damage;
+				airFlag = false;
 				upFlag = true;
 			}
 		}
@@ -225,6 +226,8 @@ public class FlyKingBehavier : MonoBehaviour{
 	}
 
 	public virtual void Die(){
+		if (dead) return;
+		dead = true;
 		if (cameraRect)
 		{
 			cameraRect.DestroyReport();

@@ -141,6 +141,8 @@ public class cf : MonoBehaviour
 
 
     public virtual void  Die (){
+        if (dead) return;
+        dead = true;
         // オブジェクトの消滅
         if (cameraRect) {
             cameraRect.DestroyReport();

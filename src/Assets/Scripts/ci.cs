@@ -188,6 +188,8 @@ public class ci : MonoBehaviour
 
 
     public virtual void  Die (){
+        if (dead) return;
+        dead = true;
         // オブジェクトの消滅
         if (cameraRect) {
             cameraRect.DestroyReport();

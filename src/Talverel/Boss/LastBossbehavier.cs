@@ -169,7 +169,7 @@ public class LastBossbehavier : MonoBehaviour
         int n = shootNo;
         if (n == 0) audio.PlayOneShot(hit0);
         else if (n == 1) audio.PlayOneShot(hit1);
-        if (hitPoints <= 0)
+        if (hitPoints <= 0 || deathFlag)
         {
             yield break;
         }
@@ -251,6 +251,8 @@ public class LastBossbehavier : MonoBehaviour
 
     public virtual void Die()
     {
+        if (dead) return;
+        dead = true;
         if (cameraRect) cameraRect.DestroyReport();
         CameraControl.enemyNumber = checked(CameraControl.enemyNumber - 1);
         CameraControl.score = checked(CameraControl.score + 1);

@@ -108,6 +108,8 @@ public class cc : MonoBehaviour
 
     public virtual void Die()
     {
+        if (dead) return;
+        dead = true;
         if (cameraRect) cameraRect.DestroyReport();
         CameraControl.enemyNumber = checked(CameraControl.enemyNumber - 1);
         CameraControl.score = checked(CameraControl.score + 1);

@@ -107,7 +107,7 @@ public class LBShot1behavier : MonoBehaviour {
 			
 			hitPoints -= damage;
 		
-			if (!dead && hitPoints <= 0) {
+			if (!dead && !deathFlag && hitPoints <= 0) {
 				//近づいていたら、アタリ判定を消す
 			if(distantToPlayer < 5){
 					TextureChange.aseFlag=false;

@@ -82,6 +82,7 @@ public class LBShot2behavier : MonoBehaviour {
 		target.GetComponent<PlayerDamage>().ApplyDamage(attackDamage);
 		//アタリ判定を消す
 		TextureChange.aseFlag=false;
+		deathFlag =true;
 		//消える
 		Die();
 	}
@@ -149,6 +150,8 @@ public class LBShot2behavier : MonoBehaviour {
 	}
 	//死ぬ処理
 	public void Die () {
+		if (dead) return;
+		dead = true;
 		//ショットの数を記録
 		LastBossbehavier.shot2No -= 1;
 		Destroy(gameObject);
