@@ -347,7 +347,7 @@ public static class Scenes
 		Body(under, true);
 		under.AddComponent<AudioSource>();
 		under.AddComponent<MeshRenderer>();
-		Inspector(under.AddComponent<q>());
+		Inspector(under.AddComponent<Boss1UnderBehavier>());
 		boss1.GetComponent<Boss1Behavier>().boss1Under = under.transform;
 		return boss1.transform;
 	}
@@ -389,12 +389,12 @@ public static class Scenes
 	{
 		GameObject go;
 		if (i == 1)
-			go = Enemy<cc>("Number1", 0.5f, true);
+			go = Enemy<Number1Behavier>("Number1", 0.5f, true);
 		else if (i == 2)
-			go = Enemy<cf>("Number2", 0.5f, true);
+			go = Enemy<Number2Behavier>("Number2", 0.5f, true);
 		else
-			go = Enemy<ci>("Number3", 0.5f, true);
-		Set(go.GetComponent(i == 1 ? typeof(cc) : i == 2 ? typeof(cf) : typeof(ci)), "number", i - 1);
+			go = Enemy<Number3Behavier>("Number3", 0.5f, true);
+		Set(go.GetComponent(i == 1 ? typeof(Number1Behavier) : i == 2 ? typeof(Number2Behavier) : typeof(Number3Behavier)), "number", i - 1);
 		return go.transform;
 	}
 

@@ -6,7 +6,7 @@ using System.Collections;
 
 // It also handles attacking the player when the player
 // touches the part.
-public class q : MonoBehaviour 
+public class Boss1UnderBehavier : MonoBehaviour 
 {
 	// Reference to player location
 	private Transform target;

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class cc : MonoBehaviour
+public class Number1Behavier : MonoBehaviour
 {
     public int attackDamage = 1;
     public float moveSpeed = 1f;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class cf : MonoBehaviour
+public class Number3Behavier : MonoBehaviour
 {
     private  Transform target;
     public   int       attackDamage = 1;
@@ -25,7 +25,6 @@ public class cf : MonoBehaviour
     private int random;
     private float distantToPlayer;
     public int number = 1;
-    public AudioClip seikai;
 
 
     public virtual void Start(){
@@ -87,10 +86,10 @@ public class cf : MonoBehaviour
 
         // 弾との衝突判定
         if (other.tag == "Shoot0"){
-            ApplyDamage(ShootMove0.shootDamage, 0);
+            StartCoroutine(ApplyDamage(ShootMove0.shootDamage, 0));
         }
         if (other.tag == "Shoot1"){
-            ApplyDamage(ShootMove1.shootDamage, 1);
+            StartCoroutine(ApplyDamage(ShootMove1.shootDamage, 1));
         }
     } 
 
@@ -117,18 +116,66 @@ public class cf : MonoBehaviour
 
 
     // 衝突と数値応じて起動する関数
-    public virtual void  ApplyDamage ( int damage, int shootNo  ){
+    public virtual IEnumerator ApplyDamage ( int damage, int shootNo  ){
         if (LevelControl4B.turnNumber == number){
-            LevelControl4B.turnNumber++;
-            GetComponent<AudioSource>().PlayOneShot(seikai);
-        }
-		if (LevelControl4B.turnNumber < number) {
+            // シューティングのダメージ。弾の種類に応じて与えるダメージ値が変わる
+            switch (shootNo){
+                // ハンドガン
+                case 0   : GetComponent<AudioSource>().PlayOneShot(hit0); break;
+                // ガトリング
+                case 1   : GetComponent<AudioSource>().PlayOneShot(hit1); break;
+            }
+            // このオブジェクトのDeathFlagをTrueにする
+            deathFlag = true;
+            // もし自分が死亡状態ではなく、
+            // かつダメージを与えられた後の体力が0以下だったら
+            if (!dead && LevelControl4B.numbersLife - damage <= 0){
+                if (distantToPlayer < 5){
+                    TextureChange.aseFlag = false;
+                }
+                // deathFlagをtrueにする
+                deathFlag = true;
+                // リジッドボディを動くように
+                rigidB.isKinematic = false;
+                // ボックスコライダもトリガ―から抜ける
+                boxCollider.isTrigger = false;
+                
+                // ガトリング銃に当たった場合は、
+                if (shootNo == 1){
+                    if (distantToPlayer < 5){
+                        TextureChange.laughFlag = true;
+                        TextureChange.laughTimeStart = Time.time;
+                    }
+                    GetComponent<Rigidbody>().AddRelativeForce(0,200,-310);
+                    yield return new WaitForSeconds( 1.0f );
+                    GetComponent<Rigidbody>().AddForce(0, -100, 0);
+                    GetComponent<Rigidbody>().AddRelativeForce(0,0,-100);
+                    yield return new WaitForSeconds( 0.5f );
+                }else{
+                    random = (int)(Random.value*10);
+                    taoreFlag = true;
+                    yield return new WaitForSeconds( 0.55f );
+                    GetComponent<AudioSource>().PlayOneShot(goton);
+                    yield return new WaitForSeconds( 0.5f );
+                }
+
+                Instantiate(fireParticle, transform.position, transform.rotation);
+                GetComponent<AudioSource>().PlayOneShot(bomb);
+                yield return new WaitForSeconds((float)1);
+                Die();
+                dead = true;
+                LevelControl4B.numbersLife -= damage;
+            }else{
+                yield return new WaitForSeconds( 1.0f );
+                LevelControl4B.turnEndFlag = true;
+                LevelControl4B.numbersLife -= damage;
+            }
+        } else {
             LevelControl4B.turnEndFlag = true;
             LevelControl4B.missShotFlag = true;
         }
-        deathFlag = true;
     }
-    
+
 
     public virtual IEnumerator Vib(){
         iTween.MoveAdd(gameObject, new Vector3(0.05f, 0, 0), .5f);
@@ -150,6 +197,7 @@ public class cf : MonoBehaviour
 
         CameraControl.enemyNumber--;
         CameraControl.score++;
+        LevelControl4B.turnEndFlag = true;
         Destroy(gameObject);
     }
 
