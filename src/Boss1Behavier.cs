@@ -45,7 +45,7 @@ public class Boss1Behavier : MonoBehaviour
 	public Transform selfBombParticle;
 	public AudioClip selfBomb;
 	public AudioClip bomb;
-	public new AudioClip goton;
+	public AudioClip goton;
 	public AudioClip hit0;
 	public AudioClip hit1;
 	private bool taoreFlag = false;

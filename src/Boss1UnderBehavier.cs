@@ -41,7 +41,7 @@ public class Boss1UnderBehavier : MonoBehaviour
 	public Transform selfBombParticle;
 	public AudioClip selfBomb;
 	public AudioClip bomb;
-	public new AudioClip goton;
+	public AudioClip goton;
 	public AudioClip hit0;
 	public AudioClip hit1;
 	private bool taoreFlag = false;
@@ -161,10 +161,8 @@ public class Boss1UnderBehavier : MonoBehaviour
 		iTween.MoveAdd(go, new Vector3 (0, -1, 0), 1.0f);
 		yield return new WaitForSeconds (1f);
 
-		float i = Boss1Behavier.underLife;
-
 		Vector3 pos = go.transform.position;
-		pos.y = i;
+		pos.y = Boss1Behavier.underLife;
 			go.transform.position = pos;
 	}
 		

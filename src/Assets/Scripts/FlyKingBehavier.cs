@@ -27,7 +27,7 @@ public class FlyKingBehavier : MonoBehaviour{
 	private float airTimea;
 	private int airTime1;
 	private int airTime2;
-	private int i = 1;
+	private int sideDirection = 1;
 	private bool airFlag = true;
 	private bool shotFlag;
 	private CameraLookAt cameraLookAt;
@@ -40,11 +40,11 @@ public class FlyKingBehavier : MonoBehaviour{
 		airTime1 = (int)Time.time;
 		if (Random.value <= 0.5f)
 		{
-			i = 1;
+			sideDirection = 1;
 		}
 		else
 		{
-			i = -1;
+			sideDirection = -1;
 		}
 	}
 
@@ -54,7 +54,7 @@ public class FlyKingBehavier : MonoBehaviour{
 			if (airFlag)
 			{
 				transform.LookAt(new Vector3(target.position.x, target.position.y, target.position.z));
-				transform.Translate((Vector3.right * sideSpeed * i) * Time.deltaTime);
+				transform.Translate((Vector3.right * sideSpeed * sideDirection) * Time.deltaTime);
 				airTime2 = (int)Time.time;
 				if ((airTime2 - airTime1) > (airTime + airTimea))
 				{
@@ -155,12 +155,11 @@ public class FlyKingBehavier : MonoBehaviour{
 	}
 
 	public virtual IEnumerator ApplyDamage(int damage, int shootNo){
-		int n = shootNo;
-		if (n == 0)
+		if (shootNo == 0)
 		{
 			audio.PlayOneShot(hit0);
 		}
-		else if (n == 1)
+		else if (shootNo == 1)
 		{
 			audio.PlayOneShot(hit1);
 		}
@@ -249,11 +248,11 @@ public class FlyKingBehavier : MonoBehaviour{
 		spawnFlag = true;
 		if (Random.value <= 0.5f)
 		{
-			i = 1;
+			sideDirection = 1;
 		}
 		else
 		{
-			i = -1;
+			sideDirection = -1;
 		}
 	}
 

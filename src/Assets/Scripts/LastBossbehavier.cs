@@ -46,7 +46,7 @@ public class LastBossbehavier : MonoBehaviour
     private int shot2Timea;
     private object shot2TimeStart;
     private object timeNow;
-    private int i = 1;
+    private int sideDirection = 1;
     public Transform beamGuard;
     private bool ifiFlag;
     public Transform missileGuard;
@@ -66,15 +66,15 @@ public class LastBossbehavier : MonoBehaviour
         if (!deathFlag)
         {
             transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
-            transform.Translate(Vector3.right * sideSpeed * (float)i * Time.deltaTime);
+            transform.Translate(Vector3.right * sideSpeed * sideDirection * Time.deltaTime);
             distantToPlayer = Vector3.Distance(transform.position, target.position);
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 7))) transform.Translate(Vector3.forward * -moveSpeed * Time.deltaTime);
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distantToPlayer, 15))) transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
         }
         if (taoreFlag)
         {
-            if (random != 9) transform.Rotate(Vector3.left * Time.deltaTime * (float)90);
-            else transform.Rotate(Vector3.right * Time.deltaTime * (float)90);
+            if (random != 9) transform.Rotate(Vector3.left * Time.deltaTime * 90);
+            else transform.Rotate(Vector3.right * Time.deltaTime * 90);
         }
         timeNow = Time.time;
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", timeNow, shot1TimeStart), checked(shot1Time + shot1Timea)))) StartCoroutine_Auto(Shot1Spawn());
@@ -85,12 +85,11 @@ public class LastBossbehavier : MonoBehaviour
 
     public virtual void IfiSpawn()
     {
-        object n = UnityEngine.Object.Instantiate((UnityEngine.Object)beamGuard, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
-        UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(n, "transform"), "Translate", new object[] {(object)(Vector3.forward * (float) 2)}, typeof(MonoBehaviour));
-        Transform x = transform;
-        object y = UnityRuntimeServices.GetProperty(n, "transform");
-        RuntimeServices.SetProperty(y, "parent", (object)x);
-        UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] {new UnityRuntimeServices.MemberValueTypeChange(n, "transform", y)});
+        object guard = UnityEngine.Object.Instantiate(beamGuard, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(guard, "transform"), "Translate", new object[] {Vector3.forward * 2}, typeof(MonoBehaviour));
+        object guardTransform = UnityRuntimeServices.GetProperty(guard, "transform");
+        RuntimeServices.SetProperty(guardTransform, "parent", transform);
+        UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] {new UnityRuntimeServices.MemberValueTypeChange(guard, "transform", guardTransform)});
         ifiFlag = true;
     }
 
@@ -98,15 +97,15 @@ public class LastBossbehavier : MonoBehaviour
     {
         audioS.pitch = 0.5f;
         audio.PlayOneShot(shot1Sound);
-        object posi = UnityEngine.Object.Instantiate((UnityEngine.Object)shot1, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
-        UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.forward * 1}, typeof(MonoBehaviour));
-        if (i == 1)
+        object posi = UnityEngine.Object.Instantiate(shot1, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
+        UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.forward * 1}, typeof(MonoBehaviour));
+        if (sideDirection == 1)
         {
-            UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.left * 0.5f}, typeof(MonoBehaviour));
+            UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.left * 0.5f}, typeof(MonoBehaviour));
         }
         else
         {
-            UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.right * 0.5f}, typeof(MonoBehaviour));
+            UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.right * 0.5f}, typeof(MonoBehaviour));
         }
         shot1TimeStart = Time.time;
         shot1Timea = checked((int)(UnityEngine.Random.value * 3));
@@ -121,21 +120,18 @@ public class LastBossbehavier : MonoBehaviour
             shot2No = checked(shot2No + 1);
             audio.PlayOneShot(shot2ReadySound);
             spawnPoint = new Vector3(transform.position.x, 1, transform.position.z);
-            object posi = UnityEngine.Object.Instantiate((UnityEngine.Object)shot2Ready, spawnPoint, transform.rotation);
-            UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {(object)(Vector3.forward * (float) 1)}, typeof(MonoBehaviour));
-            Transform x;
-            Transform y = x = transform;
-            object n;
-            object z = n = UnityRuntimeServices.GetProperty(posi, "transform");
-            RuntimeServices.SetProperty(n, "parent", (object)y);
-            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] {new UnityRuntimeServices.MemberValueTypeChange(posi, "transform", z)});
+            object posi = UnityEngine.Object.Instantiate(shot2Ready, spawnPoint, transform.rotation);
+            UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.forward * 1}, typeof(MonoBehaviour));
+            object readyTransform = UnityRuntimeServices.GetProperty(posi, "transform");
+            RuntimeServices.SetProperty(readyTransform, "parent", transform);
+            UnityRuntimeServices.PropagateValueTypeChanges(new UnityRuntimeServices.ValueTypeChange[] {new UnityRuntimeServices.MemberValueTypeChange(posi, "transform", readyTransform)});
             yield return new WaitForSeconds(3);
         }
         if (!CatcherBehavier.catcherFlag)
         {
             audio.PlayOneShot(shot2Sound);
-            object posi = UnityEngine.Object.Instantiate((UnityEngine.Object)shot2, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
-            UnityRuntimeServices.Invoke((object) UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {(object)(Vector3.forward * (float) 1)}, typeof(MonoBehaviour));
+            object posi = UnityEngine.Object.Instantiate(shot2, new Vector3(transform.position.x, 1, transform.position.z), transform.rotation);
+            UnityRuntimeServices.Invoke(UnityRuntimeServices.GetProperty(posi, "transform"), "Translate", new object[] {Vector3.forward * 1}, typeof(MonoBehaviour));
         }
         shot2TimeStart = Time.time;
         shot2Timea = checked((int)(UnityEngine.Random.value * 5));
@@ -156,24 +152,22 @@ public class LastBossbehavier : MonoBehaviour
     {
         if (other.tag == "Obstacle")
         {
-            object n = other.GetComponent(typeof(Transform));
-            object x = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(n, "position"), "x"));
-            float y = transform.position.z;
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", x, 0)) && y < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", x, 0)) && !(y <= 0)) transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
+            object obstacle = other.GetComponent(typeof(Transform));
+            object offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+            float z = transform.position.z;
+            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && !(z <= 0)) transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
             else transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
         }
     }
 
     public virtual IEnumerator ApplyDamage(int damage, int shootNo)
     {
-        int n = shootNo;
-        if (n == 0) audio.PlayOneShot(hit0);
-        else if (n == 1) audio.PlayOneShot(hit1);
+        if (shootNo == 0) audio.PlayOneShot(hit0);
+        else if (shootNo == 1) audio.PlayOneShot(hit1);
         if (hitPoints <= 0 || deathFlag)
         {
             yield break;
         }
-        bool hitFlag = true;
         if (!dead && checked(hitPoints - damage) <= 0)
         {
             if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5))) TextureChange.aseFlag = false;
@@ -187,10 +181,10 @@ public class LastBossbehavier : MonoBehaviour
                     TextureChange.laughFlag = true;
                     TextureChange.laughTimeStart = Time.time;
                 }
-                rigidbody.AddRelativeForce((float)0, (float)200, (float)(-310));
+                rigidbody.AddRelativeForce(0, 200, -310);
                 yield return new WaitForSeconds(1f);
-                rigidbody.AddForce((float)0, (float)(-100), (float)0);
-                rigidbody.AddRelativeForce((float)0, (float)0, (float)(-100));
+                rigidbody.AddForce(0, -100, 0);
+                rigidbody.AddRelativeForce(0, 0, -100);
                 yield return new WaitForSeconds(0.5f);
             }
             else
@@ -201,9 +195,9 @@ public class LastBossbehavier : MonoBehaviour
                 audio.PlayOneShot(goton);
                 yield return new WaitForSeconds(0.5f);
             }
-            UnityEngine.Object.Instantiate((UnityEngine.Object)fireParticle, transform.position, transform.rotation);
+            UnityEngine.Object.Instantiate(fireParticle, transform.position, transform.rotation);
             audio.PlayOneShot(bomb);
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             Die();
             dead = true;
             hitPoints = checked(hitPoints - damage);
@@ -214,28 +208,18 @@ public class LastBossbehavier : MonoBehaviour
             float ran = UnityEngine.Random.value * 10;
             if (!(ran <= 3))
             {
-                float @do;
-                float x = @do = -transform.position.x;
-                Vector3 go;
-                Vector3 y = go = transform.position;
-                float @if;
-                y.x = @if = x;
-                Vector3 @in;
-                transform.position = @in = y;
+                Vector3 position = transform.position;
+                position.x = -transform.position.x;
+                transform.position = position;
             }
             if (!(ran >= 6))
             {
-                float no;
-                float z = no = -transform.position.z;
-                Vector3 o;
-                Vector3 @as = o = transform.position;
-                float @or;
-                @as.z = @or = z;
-                Vector3 @ro;
-                transform.position = @ro = @as;
+                Vector3 position = transform.position;
+                position.z = -transform.position.z;
+                transform.position = position;
             }
             audio.PlayOneShot(warp);
-            i = checked(i * -1);
+            sideDirection = checked(sideDirection * -1);
         }
     }
 

@@ -47,8 +47,8 @@ public class Number1Behavier : MonoBehaviour
         }
         if (taoreFlag)
         {
-            if (random != 9) transform.Rotate(Vector3.left * Time.deltaTime * (float)90);
-            else transform.Rotate(Vector3.right * Time.deltaTime * (float)90);
+            if (random != 9) transform.Rotate(Vector3.left * Time.deltaTime * 90);
+            else transform.Rotate(Vector3.right * Time.deltaTime * 90);
         }
         if (LevelControl4B.turnEndFlag) Die();
         if (PlayerDamage.gameSetFlag) Die();
@@ -59,8 +59,8 @@ public class Number1Behavier : MonoBehaviour
         if (other.tag == "Player" && !deathFlag)
         {
             audio.PlayOneShot(selfBomb);
-            UnityEngine.Object.Instantiate((UnityEngine.Object)selfBombParticle, transform.position, transform.rotation);
-            UnityRuntimeServices.Invoke((object) other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[] {(object)attackDamage}, typeof(MonoBehaviour));
+            UnityEngine.Object.Instantiate(selfBombParticle, transform.position, transform.rotation);
+            UnityRuntimeServices.Invoke(other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[] {attackDamage}, typeof(MonoBehaviour));
             LevelControl4B.turnEndFlag = true;
             TextureChange.aseFlag = false;
             Die();
@@ -73,10 +73,10 @@ public class Number1Behavier : MonoBehaviour
     {
         if (other.tag == "Obstacle")
         {
-            object n = other.GetComponent(typeof(Transform));
-            object x = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(n, "position"), "x"));
-            float y = transform.position.z;
-            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", x, 0)) && y < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", x, 0)) && !(y <= 0)) transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
+            object obstacle = other.GetComponent(typeof(Transform));
+            object offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+            float z = transform.position.z;
+            if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && !(z <= 0)) transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
             else transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
         }
     }

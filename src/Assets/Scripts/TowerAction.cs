@@ -46,9 +46,8 @@ public class TowerAction : MonoBehaviour
 				TextureChange.aseFlag = true;
 			}
 			if(transform.position.y < 0.5){
-				int i = 1;
 				Vector3 v = transform.position;
-				v.y = i;
+				v.y = 1;
 				transform.position = v;
 				rigidB.isKinematic = true;
 			}
@@ -109,15 +108,13 @@ public class TowerAction : MonoBehaviour
 		boxCollider.isTrigger = true;
 
 		if(towerRest == 2){
-			int i = 2;
 			Vector3 v = transform.position;
-			v.y = i;
+			v.y = 2;
 			transform.position = v;
 		}
 		if(towerRest == 1){
-			int i = 1;
 			Vector3 v = transform.position;
-			v.y = i;
+			v.y = 1;
 			transform.position = v;
 		}
 	}

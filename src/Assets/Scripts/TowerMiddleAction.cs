@@ -18,9 +18,8 @@ public class TowerMiddleAction : MonoBehaviour
 		rigidB.isKinematic = true;	//Rigitbody
 		boxCollider.isTrigger = true;
 		yield return new WaitForSeconds(0.1f);
-		int i = 1;
 		Vector3 v = transform.position;
-		v.y = i;
+		v.y = 1;
 		transform.position = v;
 		rigidB.freezeRotation = false;
 	}

@@ -40,25 +40,25 @@ public class TowerUnderDamage : MonoBehaviour
 
 	public virtual void Start()
 	{
-		towerAction = ((Component)towerParent).GetComponent(typeof(TowerAction));
+		towerAction = towerParent.GetComponent(typeof(TowerAction));
 	}
 
 	public virtual void FixedUpdate()
 	{
 		if (taoreFlag)
 		{
-			((Component)this).transform.Rotate(Vector3.left * Time.deltaTime * 90);
+			transform.Rotate(Vector3.left * Time.deltaTime * 90);
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider shootCol)
 	{
-		if (((Component)shootCol).tag == "Shoot0")
+		if (shootCol.tag == "Shoot0")
 		{
 			StartCoroutine_Auto(ApplyDamage(ShootMove0.shootDamage, 0));
 		}
 
-		if (((Component)shootCol).tag == "Shoot1")
+		if (shootCol.tag == "Shoot1")
 		{
 			StartCoroutine_Auto(ApplyDamage(ShootMove1.shootDamage, 1));
 		}
@@ -66,14 +66,13 @@ public class TowerUnderDamage : MonoBehaviour
 
 	public virtual IEnumerator ApplyDamage(int damage, int shootNo)
 	{
-		int shootKind = shootNo;
-		if (shootKind == 0)
+		if (shootNo == 0)
 		{
-			((Component)this).audio.PlayOneShot(hit0);
+			audio.PlayOneShot(hit0);
 		}
-		else if (shootKind == 1)
+		else if (shootNo == 1)
 		{
-			((Component)this).audio.PlayOneShot(hit1);
+			audio.PlayOneShot(hit1);
 		}
 
 		if (hitPoints <= 0)
@@ -84,25 +83,23 @@ public class TowerUnderDamage : MonoBehaviour
 		hitPoints = checked(hitPoints - damage);
 		if (!dead && hitPoints <= 0)
 		{
-			((Component)this).transform.parent = null;
+			transform.parent = null;
 			rigidB.isKinematic = false;
-			((Collider)boxCollider).isTrigger = false;
-			object obj = towerAction;
-			object[] array = new object[0];
-			UnityRuntimeServices.Invoke(obj, "ChildDie", array, typeof(MonoBehaviour));
+			boxCollider.isTrigger = false;
+			UnityRuntimeServices.Invoke(towerAction, "ChildDie", new object[0], typeof(MonoBehaviour));
 			if (shootNo == 1)
 			{
-				((Component)this).rigidbody.AddRelativeForce(0, 0, -800);
+				rigidbody.AddRelativeForce(0, 0, -800);
 				yield return new WaitForSeconds(1.5f);
 			}
 			else
 			{
-				((Component)this).rigidbody.AddRelativeForce(0, 0, -500);
+				rigidbody.AddRelativeForce(0, 0, -500);
 				yield return new WaitForSeconds(1.5f);
 			}
 
-			Instantiate(fireParticle, ((Component)this).transform.position, ((Component)this).transform.rotation);
-			((Component)this).audio.PlayOneShot(bomb);
+			Instantiate(fireParticle, transform.position, transform.rotation);
+			audio.PlayOneShot(bomb);
 			yield return new WaitForSeconds(1);
 			Die();
 			dead = true;
@@ -111,34 +108,34 @@ public class TowerUnderDamage : MonoBehaviour
 
 	public virtual IEnumerator DieUnder()
 	{
-		float distantToParent = Vector3.Distance(((Component)this).transform.position, towerParent.position);
-		if (!(((Component)towerParent).transform.position.y <= 2.01f))
+		float distantToParent = Vector3.Distance(transform.position, towerParent.position);
+		if (!(towerParent.transform.position.y <= 2.01f))
 		{
-			if (!(((Component)towerParent).transform.position.y >= 2.9f))
+			if (!(towerParent.transform.position.y >= 2.9f))
 			{
 				yield return new WaitForSeconds(0.5f);
 			}
 		}
 
-		iTween.MoveAdd(((Component)towerParent).gameObject, new Vector3(0, -1, 0), 1);
+		iTween.MoveAdd(towerParent.gameObject, new Vector3(0, -1, 0), 1);
 		yield return new WaitForSeconds(1);
 		if (!(distantToParent <= 1))
 		{
-			Vector3 position = ((Component)towerParent).transform.position;
+			Vector3 position = towerParent.transform.position;
 			position.y = 2;
-			((Component)towerParent).transform.position = position;
+			towerParent.transform.position = position;
 		}
 		else
 		{
-			Vector3 position = ((Component)towerParent).transform.position;
+			Vector3 position = towerParent.transform.position;
 			position.y = 1;
-			((Component)towerParent).transform.position = position;
+			towerParent.transform.position = position;
 		}
 	}
 
 	public virtual void Die()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()
