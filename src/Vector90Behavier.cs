@@ -76,7 +76,7 @@ public class Vector90Behavier : MonoBehaviour
 		{
 			audio.PlayOneShot(selfBomb);
 			Instantiate(selfBombParticle, transform.position, transform.rotation);
-			UnityRuntimeServices.Invoke(other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[] { (object)attackDamage }, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[] { attackDamage }, typeof(MonoBehaviour));
 			TextureChange.aseFlag = false;
 			Die();
 		}
@@ -94,8 +94,8 @@ public class Vector90Behavier : MonoBehaviour
 	{
 		if (other.tag == "Obstacle")
 		{
-			object o = other.GetComponent(typeof(Transform));
-			object distanceX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(o, "position"), "x"));
+			object obstacle = other.GetComponent(typeof(Transform));
+			object distanceX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
 			float myZ = transform.position.z;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distanceX, 0)) && myZ < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distanceX, 0)) && myZ > 0)
 			{
@@ -140,11 +140,11 @@ public class Vector90Behavier : MonoBehaviour
 					TextureChange.laughFlag = true;
 					TextureChange.laughTimeStart = Time.time;
 				}
-				rigidbody.AddRelativeForce((float)0, (float)0, (float)-310);
-				yield return new WaitForSeconds((float)1);
-				rigidbody.AddForce((float)0, (float)-100, (float)0);
-				rigidbody.AddRelativeForce((float)0, (float)0, (float)-100);
-				yield return new WaitForSeconds((float)0.5);
+				rigidbody.AddRelativeForce(0, 0, -310);
+				yield return new WaitForSeconds(1);
+				rigidbody.AddForce(0, -100, 0);
+				rigidbody.AddRelativeForce(0, 0, -100);
+				yield return new WaitForSeconds(0.5f);
 			}
 			else
 			{
@@ -152,11 +152,11 @@ public class Vector90Behavier : MonoBehaviour
 				taoreFlag = true;
 				yield return new WaitForSeconds(0.55f);
 				audio.PlayOneShot(goton);
-				yield return new WaitForSeconds((float)0.5);
+				yield return new WaitForSeconds(0.5f);
 			}
 			Instantiate(fireParticle, transform.position, transform.rotation);
 			audio.PlayOneShot(bomb);
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1);
 			Die();
 			dead = true;
 		}
@@ -168,17 +168,17 @@ public class Vector90Behavier : MonoBehaviour
 
 	public virtual IEnumerator Vib()
 	{
-		iTween.MoveAdd(gameObject, new Vector3(0.05f, (float)0, (float)0), 0.5f);
-		yield return new WaitForSeconds((float)0.1f);
-		iTween.MoveAdd(gameObject, new Vector3(-0.1f, (float)0, (float)0), 0.5f);
-		yield return new WaitForSeconds((float)0.1f);
-		iTween.MoveAdd(gameObject, new Vector3(0.05f, (float)0, (float)0), 0.5f);
-		yield return new WaitForSeconds((float)0.1f);
+		iTween.MoveAdd(gameObject, new Vector3(0.05f, 0, 0), 0.5f);
+		yield return new WaitForSeconds(0.1f);
+		iTween.MoveAdd(gameObject, new Vector3(-0.1f, 0, 0), 0.5f);
+		yield return new WaitForSeconds(0.1f);
+		iTween.MoveAdd(gameObject, new Vector3(0.05f, 0, 0), 0.5f);
+		yield return new WaitForSeconds(0.1f);
 	}
 
 	public virtual void Die()
 	{
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}

@@ -30,7 +30,7 @@ public class enemybehavier : MonoBehaviour
     {
         target = GameObject.FindWithTag("Player").transform;
         cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
-        if ((bool)spawn) audio.PlayOneShot(spawn);
+        if (spawn) audio.PlayOneShot(spawn);
         if (StageSelect.buttonOnFlag == 2) moveSpeed = moveSpeed + extraSpeed;
     }
 
@@ -68,11 +68,11 @@ public class enemybehavier : MonoBehaviour
     {
         if (other.tag == "Obstacle")
         {
-            object obj = (Component)other.GetComponent(typeof(Transform));
-            object p = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(obj, "position"), "x"));
-            double z = transform.position.z;
-            if ((Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", p, 0)) && (z < 0) ||
-                 (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", p, 0))) && (!(z <= 0))))
+            object obstacle = other.GetComponent(typeof(Transform));
+            object offsetX = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityScript.Lang.UnityRuntimeServices.GetProperty(UnityScript.Lang.UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+            float z = transform.position.z;
+            if ((Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && (z < 0) ||
+                 (Boo.Lang.Runtime.RuntimeServices.ToBool(Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0))) && (!(z <= 0))))
                 transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
             else transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
         }
@@ -139,7 +139,7 @@ public class enemybehavier : MonoBehaviour
     {
         if (dead) return;
         dead = true;
-        if ((bool)cameraRect) cameraRect.DestroyReport();
+        if (cameraRect) cameraRect.DestroyReport();
         --CameraControl.enemyNumber;
         ++CameraControl.score;
         Destroy(gameObject);

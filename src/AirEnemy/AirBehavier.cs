@@ -58,7 +58,7 @@ public class AirBehavier : MonoBehaviour
 
 	private int airTime2;
 
-	private int i = 1;
+	private int sideDirection = 1;
 
 	private bool airFlag = true;
 
@@ -81,13 +81,13 @@ public class AirBehavier : MonoBehaviour
 		}
 		if (!(UnityEngine.Random.value <= 0.5f))
 		{
-			i = -1;
+			sideDirection = -1;
 		}
 		else
 		{
-			i = 1;
+			sideDirection = 1;
 		}
-		if ((bool)spawn)
+		if (spawn)
 		{
 			audio.PlayOneShot(spawn);
 		}
@@ -102,12 +102,12 @@ public class AirBehavier : MonoBehaviour
 				transform.LookAt(
 					new Vector3(target.position.x, transform.position.y, target.position.z)
 				);
-				transform.Translate(Vector3.right * sideSpeed * (float)i * Time.deltaTime);
+				transform.Translate(Vector3.right * sideSpeed * sideDirection * Time.deltaTime);
 				airTime2 = (int)Time.time;
                 if (RuntimeServices.ToBool(
 						RuntimeServices.InvokeBinaryOperator(
 							"op_GreaterThan", airTime2 - airTime1,
-							RuntimeServices.InvokeBinaryOperator("op_Addition", airTime, (object)airTimea))
+							RuntimeServices.InvokeBinaryOperator("op_Addition", airTime, airTimea))
 					)
 				)
 				{
@@ -123,7 +123,7 @@ public class AirBehavier : MonoBehaviour
 				transform.Translate(Vector3.up * -1 * 0.3f * Time.deltaTime);
 				moveSpeed += 0.03f;
 				distantToPlayer = Vector3.Distance(transform.position, target.position);
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, (object)5)))
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5)))
 				{
 					TextureChange.aseFlag = true;
 				}
@@ -192,15 +192,15 @@ public class AirBehavier : MonoBehaviour
 		{
 			return;
 		}
-		object obj = other.GetComponent(typeof(Transform));
-		object obj2 = RuntimeServices.InvokeBinaryOperator(
-			"op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obj, "position"), "x")
+		object obstacle = other.GetComponent(typeof(Transform));
+		object offsetX = RuntimeServices.InvokeBinaryOperator(
+			"op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x")
 		);
-		float num = transform.position.z;
+		float z = transform.position.z;
 		if ((RuntimeServices.ToBool(
-			RuntimeServices.InvokeBinaryOperator("op_LessThan", obj2, 0)) && num < 0)
+			RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0)
 			|| (RuntimeServices.ToBool(
-				RuntimeServices.InvokeBinaryOperator("op_GreaterThan", obj2, 0)) && !(num <= 0))
+				RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && !(z <= 0))
 		)
 		{
 			transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
@@ -283,7 +283,7 @@ public class AirBehavier : MonoBehaviour
 	{
 		if (dead) return;
 		dead = true;
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}

@@ -105,11 +105,11 @@ public class ShieldAction : MonoBehaviour {
 		if (other.tag == "Obstacle") {
 			// バリアのtransformかつx軸を取得する
 			var Wall = (Transform)other.GetComponent(typeof(Transform));
-			var a = transform.position.x - Wall.position.x;
-			var b = transform.position.z;
+			var offsetX = transform.position.x - Wall.position.x;
+			var z = transform.position.z;
 			
 			// X右方にバリアがありかつ左側にモンスターがい場合：左方に移動
-			if(a < 0 && b < 0 || a > 0 && b > 0) transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
+			if(offsetX < 0 && z < 0 || offsetX > 0 && z > 0) transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
 			// X左方にバリアがありかつ右側にモンスターがい場合：右方に移動
 			else transform.Translate (Vector3.right * moveSpeed * Time.deltaTime);
 		}

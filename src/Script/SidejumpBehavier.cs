@@ -50,7 +50,7 @@ public class SidejumpBehavier : MonoBehaviour {
 	
 	private float crabTime1;
 	private float crabTime2;
-	private int i;
+	private int sideDirection;
 	private int n;
 	
 /////***** プレイヤー探索 *****/////
@@ -91,20 +91,20 @@ public class SidejumpBehavier : MonoBehaviour {
 				switch(h) {
 				case 0:case 2:
 					// 横移動をオフに
-					i = 0;
+					sideDirection = 0;
 					break;
 				case 1:
 					// 左方に移動する
-					i = -1;
+					sideDirection = -1;
 					break;
 				case 3:
 					// 右方に移動する
-					i = 1;
+					sideDirection = 1;
 					break;
 				}
 			}
 
-			transform.Translate (Vector3.right * sideSpeed * i * Time.deltaTime);
+			transform.Translate (Vector3.right * sideSpeed * sideDirection * Time.deltaTime);
 			
 			//プレイヤーからの現在の距離
 			distantToPlayer = Vector3.Distance(transform.position, target.position);
@@ -157,11 +157,11 @@ public class SidejumpBehavier : MonoBehaviour {
 		if (other.tag == "Obstacle") {
 			// バリアのtransformかつx軸を取得する
 			var Wall = (Transform)other.GetComponent(typeof(Transform));
-			var a = transform.position.x - Wall.position.x;
-			var b = transform.position.z;
+			var offsetX = transform.position.x - Wall.position.x;
+			var z = transform.position.z;
 			
 			// X右方にバリアがありかつ左側にモンスターがい場合：左方に移動
-			if(a < 0 && b < 0 || a > 0 && b > 0) transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
+			if(offsetX < 0 && z < 0 || offsetX > 0 && z > 0) transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
 			// X左方にバリアがありかつ右側にモンスターがい場合：右方に移動
 			else transform.Translate (Vector3.right * moveSpeed * Time.deltaTime);
 		}

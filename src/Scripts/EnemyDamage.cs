@@ -24,7 +24,7 @@ public	class EnemyDamage : MonoBehaviour {
 	}
 	
 	public	virtual	void FixedUpdate() {
-		if (taoreFlag) transform.Rotate(((Vector3)((Vector3.left * Time.deltaTime) * 90.0f)));
+		if (taoreFlag) transform.Rotate((Vector3.left * Time.deltaTime) * 90.0f);
 	}
 	
 	public	virtual	void OnTriggerEnter	(	Collider	shootCol) {

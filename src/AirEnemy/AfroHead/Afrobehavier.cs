@@ -55,7 +55,7 @@ public class Afrobehavier : MonoBehaviour
 		target = GameObject.FindWithTag("Player").transform;
 		cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
 		afro = (Afro)GetComponentInChildren(typeof(Afro));
-		if ((bool)spawn)
+		if (spawn)
 		{
 			audio.PlayOneShot(spawn);
 		}
@@ -116,10 +116,10 @@ public class Afrobehavier : MonoBehaviour
 		{
 			return;
 		}
-		object obj = other.GetComponent(typeof(Transform));
-		object obj2 = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obj, "position"), "x"));
-		float num = transform.position.z;
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", obj2, 0)) && num < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", obj2, 0)) && !(num <= 0))
+		object obstacle = other.GetComponent(typeof(Transform));
+		object offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+		float z = transform.position.z;
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && !(z <= 0))
 		{
 			transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 		}
@@ -201,7 +201,7 @@ public class Afrobehavier : MonoBehaviour
 	{
 		if (dead) return;
 		dead = true;
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}

@@ -92,14 +92,14 @@ public class eg : MonoBehaviour
 	public void OnTriggerStay(Collider other){
 		if (other.tag == "Obstacle") {
 
-			Transform i = (Transform)other.GetComponent (typeof(Transform));
+			Transform obstacle = (Transform)other.GetComponent (typeof(Transform));
 
-			float sampleDistance = transform.position.x - i.position.x;
+			float offsetX = transform.position.x - obstacle.position.x;
 
-			float sample = transform.position.z;
+			float z = transform.position.z;
 
-			if (sampleDistance < 0 && sample < 0 ||
-				sampleDistance > 0 && sample > 0) {
+			if (offsetX < 0 && z < 0 ||
+				offsetX > 0 && z > 0) {
 
 				transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
 			} else {

@@ -64,7 +64,6 @@ public class FallBehavier : MonoBehaviour{
 	}
 
 	public virtual void OnTriggerEnter(Collider other){
-		bool @if = true;
 		if ((other.tag == "Player") && (deathFlag == false))
 		{
 			audio.PlayOneShot(selfBomb);
@@ -81,14 +80,13 @@ public class FallBehavier : MonoBehaviour{
 		{
 			StartCoroutine(ApplyDamage(ShootMove1.shootDamage, 1));
 		}
-		if ((other.tag == "Stage") && (airFlag == @if))
+		if ((other.tag == "Stage") && airFlag)
 		{
 			rigidB.isKinematic = true;
 			audio.PlayOneShot(goton);
 			cameraLookAt.LookAtOff();
-			int i = 1;
 			Vector3 position = transform.position;
-			position.y = i;
+			position.y = 1;
 			transform.position = position;
 			airFlag = false;
 		}
@@ -112,12 +110,11 @@ public class FallBehavier : MonoBehaviour{
 	}
 
 	public virtual IEnumerator ApplyDamage(int damage, int shootNo){
-		int i = shootNo;
-		if (i == 0)
+		if (shootNo == 0)
 		{
 			audio.PlayOneShot(hit0);
 		}
-		else if (i == 1)
+		else if (shootNo == 1)
 		{
 			audio.PlayOneShot(hit1);
 		}

@@ -85,13 +85,13 @@ public class Peoplebehavier : MonoBehaviour
         // 相手のタグがそのオブジェクトに衝突した時、
         if (other.tag == "Obstacle"){
             // 相手を取得する
-            Transform i = (Transform)other.GetComponent(typeof(Transform));
-            // 自分のX座標から相手のx座標を引いて、nに格納する
-            float n = transform.position.x - i.position.x;
+            Transform obstacle = (Transform)other.GetComponent(typeof(Transform));
+            // 自分のX座標から相手のx座標を引いて、offsetXに格納する
+            float offsetX = transform.position.x - obstacle.position.x;
             // zに自分のz座標を格納する
             float z = transform.position.z;
             // もし障害物までの差がマイナスでしたら
-            if (n < 0 && z < 0 || (n > 0 && z > 0)){
+            if (offsetX < 0 && z < 0 || (offsetX > 0 && z > 0)){
                 transform.Translate(Vector3.left*moveSpeed*Time.deltaTime);
             }else{
                 transform.Translate(Vector3.right*moveSpeed*Time.deltaTime);
@@ -139,7 +139,7 @@ public class Peoplebehavier : MonoBehaviour
             GetComponent<Animation>().Stop();
             PlayerDamage.playerHitPoints = 0;
             PlayerDamage.gameSetFlag = true;
-            yield return new WaitForSeconds((float)1);
+            yield return new WaitForSeconds(1);
             dead = true;
         }else{
             StartCoroutine(Vib());

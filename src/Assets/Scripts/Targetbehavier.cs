@@ -31,7 +31,7 @@ public class Targetbehavier : MonoBehaviour
 	private int random;
 	private float distantToPlayer;
 
-	private int i=1;
+	private int sideDirection=1;
 
 	public virtual void Start(){
 		target = GameObject.FindWithTag("Player").transform;
@@ -41,9 +41,9 @@ public class Targetbehavier : MonoBehaviour
 		}
 		
 		if(Random.value <= 0.5f){
-			i = 1;
+			sideDirection = 1;
 		}else{
-			i = -1;
+			sideDirection = -1;
 		}
 
 		if(LevelControl0.targetNo > 1 && LevelControl0.targetNo < 4){
@@ -66,7 +66,7 @@ public class Targetbehavier : MonoBehaviour
 		//プレイヤーの方に向かって動く
 		if(!deathFlag){
 			transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
-			transform.Translate(Vector3.right * sideSpeed * i * Time.deltaTime);
+			transform.Translate(Vector3.right * sideSpeed * sideDirection * Time.deltaTime);
 			
 			distantToPlayer = Vector3.Distance(transform.position, target.position);
 			if(distantToPlayer < 5){

@@ -12,7 +12,7 @@ public class Vector90Camera : MonoBehaviour
 	public virtual void Start()
 	{
 		random = checked((int)(UnityEngine.Random.value * 3 + 1));
-		((Component)this).transform.Rotate(Vector3.forward * 90 * random);
+		transform.Rotate(Vector3.forward * 90 * random);
 	}
 
 	public virtual void Main()

@@ -68,8 +68,8 @@ public class WarpBehavier : MonoBehaviour
 	public virtual void Start()
 	{
 		target = GameObject.FindWithTag("Player").transform;
-		cameraRect = (CameraRect)((Component)this).GetComponentInChildren(typeof(CameraRect));
-		((Component)this).audio.PlayOneShot(warp);
+		cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
+		audio.PlayOneShot(warp);
 		warpTimeStart = UnityEngine.Time.time;
 		warpTimeRandom = UnityEngine.Random.value * 4;
 	}
@@ -78,10 +78,10 @@ public class WarpBehavier : MonoBehaviour
 	{
 		if (!deathFlag)
 		{
-			((Component)this).transform.LookAt(new Vector3(target.position.x, ((Component)this).transform.position.y, target.position.z));
-			((Component)this).transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
-			distantToPlayer = Vector3.Distance(((Component)this).transform.position, target.position);
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, (object)5)))
+			transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
+			transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
+			distantToPlayer = Vector3.Distance(transform.position, target.position);
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5)))
 			{
 				TextureChange.aseFlag = true;
 			}
@@ -89,22 +89,22 @@ public class WarpBehavier : MonoBehaviour
 			warpTimeNow = Time.time;
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", warpTimeNow, warpTimeStart), RuntimeServices.InvokeBinaryOperator("op_Addition", warpTime, warpTimeRandom))))
 			{
-				float num = UnityEngine.Random.value * 10;
-				if (!(num <= 3))
+				float flip = UnityEngine.Random.value * 10;
+				if (!(flip <= 3))
 				{
-					Vector3 position = ((Component)this).transform.position;
-					position.x = -((Component)this).transform.position.x;
-					((Component)this).transform.position = position;
+					Vector3 position = transform.position;
+					position.x = -transform.position.x;
+					transform.position = position;
 				}
 
-				if (!(num >= 6))
+				if (!(flip >= 6))
 				{
-					Vector3 position = ((Component)this).transform.position;
-					position.z = -((Component)this).transform.position.z;
-					((Component)this).transform.position = position;
+					Vector3 position = transform.position;
+					position.z = -transform.position.z;
+					transform.position = position;
 				}
 
-				((Component)this).audio.PlayOneShot(warp);
+				audio.PlayOneShot(warp);
 				warpTimeStart = Time.time;
 				warpTimeRandom = UnityEngine.Random.value * 4;
 			}
@@ -114,11 +114,11 @@ public class WarpBehavier : MonoBehaviour
 		{
 			if (random != 9)
 			{
-				((Component)this).transform.Rotate(Vector3.left * Time.deltaTime * 90);
+				transform.Rotate(Vector3.left * Time.deltaTime * 90);
 			}
 			else
 			{
-				((Component)this).transform.Rotate(Vector3.right * Time.deltaTime * 90);
+				transform.Rotate(Vector3.right * Time.deltaTime * 90);
 			}
 		}
 
@@ -130,26 +130,24 @@ public class WarpBehavier : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).tag == "Player")
+		if (other.tag == "Player")
 		{
 			if (!deathFlag)
 			{
-				((Component)this).audio.PlayOneShot(selfBomb);
-				Instantiate(selfBombParticle, ((Component)this).transform.position, ((Component)this).transform.rotation);
-				object playerDamage = ((Component)other).GetComponent(typeof(PlayerDamage));
-				object[] array = new object[1] { attackDamage };
-				UnityRuntimeServices.Invoke(playerDamage, "ApplyDamage", array, typeof(MonoBehaviour));
+				audio.PlayOneShot(selfBomb);
+				Instantiate(selfBombParticle, transform.position, transform.rotation);
+				UnityRuntimeServices.Invoke(other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[1] { attackDamage }, typeof(MonoBehaviour));
 				TextureChange.aseFlag = false;
 				Die();
 			}
 		}
 
-		if (((Component)other).tag == "Shoot0")
+		if (other.tag == "Shoot0")
 		{
 			StartCoroutine_Auto(ApplyDamage(ShootMove0.shootDamage, 0));
 		}
 
-		if (((Component)other).tag == "Shoot1")
+		if (other.tag == "Shoot1")
 		{
 			StartCoroutine_Auto(ApplyDamage(ShootMove1.shootDamage, 1));
 		}
@@ -157,32 +155,31 @@ public class WarpBehavier : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		if (((Component)other).tag == "Obstacle")
+		if (other.tag == "Obstacle")
 		{
-			Transform transform = (Transform)((Component)other).GetComponent(typeof(Transform));
-			object obj = RuntimeServices.InvokeBinaryOperator("op_Subtraction", ((Component)this).transform.position.x, ((object)UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(transform, "position"), "x")));
-			float z = ((Component)this).transform.position.z;
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", obj, (object)0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", obj, (object)0)) && !(z <= 0))
+			Transform obstacle = (Transform)other.GetComponent(typeof(Transform));
+			object offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+			float z = transform.position.z;
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && !(z <= 0))
 			{
-				((Component)this).transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
+				transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 			}
 			else
 			{
-				((Component)this).transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
+				transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
 			}
 		}
 	}
 
 	public virtual IEnumerator ApplyDamage(int damage, int shootNo)
 	{
-		int shootKind = shootNo;
-		if (shootKind == 0)
+		if (shootNo == 0)
 		{
-			((Component)this).audio.PlayOneShot(hit0);
+			audio.PlayOneShot(hit0);
 		}
-		else if (shootKind == 1)
+		else if (shootNo == 1)
 		{
-			((Component)this).audio.PlayOneShot(hit1);
+			audio.PlayOneShot(hit1);
 		}
 
 		if (hitPoints <= 0)
@@ -193,26 +190,26 @@ public class WarpBehavier : MonoBehaviour
 		hitPoints = checked(hitPoints - damage);
 		if (!dead && hitPoints <= 0)
 		{
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, (object)5)))
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5)))
 			{
 				TextureChange.aseFlag = false;
 			}
 
 			deathFlag = true;
 			rigidB.isKinematic = false;
-			((Collider)boxCollider).isTrigger = false;
+			boxCollider.isTrigger = false;
 			if (shootNo == 1)
 			{
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, (object)5)))
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5)))
 				{
 					TextureChange.laughFlag = true;
 					TextureChange.laughTimeStart = Time.time;
 				}
 
-				((Component)this).rigidbody.AddRelativeForce(0, 200, -310);
+				rigidbody.AddRelativeForce(0, 200, -310);
 				yield return new WaitForSeconds(1f);
-				((Component)this).rigidbody.AddForce(0, -100, 0);
-				((Component)this).rigidbody.AddRelativeForce(0, 0, -100);
+				rigidbody.AddForce(0, -100, 0);
+				rigidbody.AddRelativeForce(0, 0, -100);
 				yield return new WaitForSeconds(0.5f);
 			}
 			else
@@ -220,34 +217,34 @@ public class WarpBehavier : MonoBehaviour
 				random = checked((int)(UnityEngine.Random.value * 10));
 				taoreFlag = true;
 				yield return new WaitForSeconds(0.55f);
-				((Component)this).audio.PlayOneShot(goton);
+				audio.PlayOneShot(goton);
 				yield return new WaitForSeconds(0.5f);
 			}
 
-			Instantiate(fireParticle, ((Component)this).transform.position, ((Component)this).transform.rotation);
-			((Component)this).audio.PlayOneShot(bomb);
+			Instantiate(fireParticle, transform.position, transform.rotation);
+			audio.PlayOneShot(bomb);
 			yield return new WaitForSeconds(1);
 			Die();
 			dead = true;
 		}
 		else
 		{
-			float num = UnityEngine.Random.value * 10;
-			if (!(num <= 3))
+			float flip = UnityEngine.Random.value * 10;
+			if (!(flip <= 3))
 			{
-				Vector3 position = ((Component)this).transform.position;
-				position.x = -((Component)this).transform.position.x;
-				((Component)this).transform.position = position;
+				Vector3 position = transform.position;
+				position.x = -transform.position.x;
+				transform.position = position;
 			}
 
-			if (!(num >= 6))
+			if (!(flip >= 6))
 			{
-				Vector3 position = ((Component)this).transform.position;
-				position.z = -((Component)this).transform.position.z;
-				((Component)this).transform.position = position;
+				Vector3 position = transform.position;
+				position.z = -transform.position.z;
+				transform.position = position;
 			}
 
-			((Component)this).audio.PlayOneShot(warp);
+			audio.PlayOneShot(warp);
 			warpTimeStart = UnityEngine.Time.time;
 			warpTimeRandom = UnityEngine.Random.value * 4;
 		}
@@ -257,14 +254,14 @@ public class WarpBehavier : MonoBehaviour
 	{
 		if (dead) return;
 		dead = true;
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}
 
 		CameraControl.enemyNumber = checked(CameraControl.enemyNumber - 1);
 		CameraControl.score = checked(CameraControl.score + 1);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()

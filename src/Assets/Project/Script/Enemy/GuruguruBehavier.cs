@@ -64,7 +64,7 @@ public class GuruguruBehavier : MonoBehaviour
 		transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
 		random = (int)(UnityEngine.Random.value * 350f);
 		transform.Rotate(Vector3.forward * random);
-		if ((bool)spawn)
+		if (spawn)
 		{
 			audio.PlayOneShot(spawn);
 		}
@@ -80,9 +80,8 @@ public class GuruguruBehavier : MonoBehaviour
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distantToPlayer, 20)))
 			{
 				base.transform.LookAt(new Vector3(target.position.x, base.transform.position.y, target.position.z));
-				int num = 1;
 				Vector3 position = base.transform.position;
-				base.transform.position = (position = new Vector3(position.x, num, position.z));
+				base.transform.position = (position = new Vector3(position.x, 1, position.z));
 			}
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distantToPlayer, 5)))
 			{
@@ -128,13 +127,13 @@ public class GuruguruBehavier : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		object o;
+		object offsetX;
 		if (other.tag == "Obstacle")
 		{
-			Transform x = other.GetComponent(typeof(Transform)) as Transform;
-			o = RuntimeServices.InvokeBinaryOperator("op_Subtraction", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(x, "position"), "x"));
+			Transform obstacle = other.GetComponent(typeof(Transform)) as Transform;
+			offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
 			float z = base.transform.position.z;
-			if ((RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", o, 0)) && z < 0f) || (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", o, 0)) && z > 0f))
+			if ((RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0f) || (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && z > 0f))
 			{
 				base.transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 			}
@@ -217,7 +216,7 @@ public class GuruguruBehavier : MonoBehaviour
 	{
 		if (dead) return;
 		dead = true;
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}

@@ -60,7 +60,7 @@ public class Ifieldbehavier : MonoBehaviour
 	{
 		target = GameObject.FindWithTag("Player").transform;
 		cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
-		if ((bool)spawn)
+		if (spawn)
 		{
 			audio.PlayOneShot(spawn);
 		}
@@ -116,13 +116,13 @@ public class Ifieldbehavier : MonoBehaviour
 
 	public virtual void OnTriggerStay(Collider other)
 	{
-		object o;
+		object offsetX;
 		if (other.tag == "Obstacle")
 		{
-			Transform x = other.GetComponent(typeof(Transform)) as Transform;
-			o = RuntimeServices.InvokeBinaryOperator("op_Subtraction", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(x, "position"), "x"));
+			Transform obstacle = other.GetComponent(typeof(Transform)) as Transform;
+			offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", base.transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
 			float z = base.transform.position.z;
-			if ((RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", o, 0)) && z < 0f) || (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", o, 0)) && z > 0f))
+			if ((RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0f) || (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && z > 0f))
 			{
 				base.transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 			}
@@ -204,7 +204,7 @@ public class Ifieldbehavier : MonoBehaviour
 	{
 		if (dead) return;
 		dead = true;
-		if ((bool)cameraRect)
+		if (cameraRect)
 		{
 			cameraRect.DestroyReport();
 		}

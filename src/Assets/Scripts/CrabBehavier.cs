@@ -29,23 +29,23 @@ public class CrabBehavier : MonoBehaviour {
 	private int random;
 	private	int crabTime1;
 	private	int crabTime2;
-	private	int i = 1;
+	private	int sideDirection = 1;
 	private float distantToPlayer;
 
 	public void Start(){
 		target = GameObject.FindWithTag("Player").transform;
 		cameraRect = (CameraRect)GetComponentInChildren(typeof(CameraRect));
-		if(Random.value > 0.5)i = -1;
-		else i = 1;
+		if(Random.value > 0.5)sideDirection = -1;
+		else sideDirection = 1;
 		if(spawn)audio.PlayOneShot(spawn);
 	}
 
 
-	public new void FixedUpdate(){
+	public void FixedUpdate(){
 		if(!deathFlag){
 			transform.LookAt(new Vector3(target.position.x,transform.position.y,target.position.z));
 			transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
-			transform.Translate(Vector3.right * sideSpeed * i * Time.deltaTime);
+			transform.Translate(Vector3.right * sideSpeed * sideDirection * Time.deltaTime);
 
 			distantToPlayer = Vector3.Distance(transform.position, target.position);
 			if(distantToPlayer < 5) TextureChange.aseFlag = true;	
@@ -58,7 +58,7 @@ public class CrabBehavier : MonoBehaviour {
 		if(PlayerDamage.gameSetFlag)Die();
 	}  
 
-	public new void OnTriggerEnter(Collider other){
+	public void OnTriggerEnter(Collider other){
 		if(other.tag == "Player" && !deathFlag){
 			audio.PlayOneShot(selfBomb);
 			Instantiate(selfBombParticle,transform.position, transform.rotation);
@@ -70,12 +70,12 @@ public class CrabBehavier : MonoBehaviour {
 		if(other.tag == "Shoot1") StartCoroutine(ApplyDamage(ShootMove1.shootDamage,1));	
 	}
 
-	public new void OnTriggerStay(Collider other){
+	public void OnTriggerStay(Collider other){
 		if(other.tag == "Obstacle"){
-			var obj = (Transform)other.GetComponent(typeof(Transform));
-			var width = transform.position.x - obj.position.x;
-			var sai = transform.position.z;
-			if(width < 0 && sai < 0 || width > 0 && sai > 0){
+			var obstacle = (Transform)other.GetComponent(typeof(Transform));
+			var offsetX = transform.position.x - obstacle.position.x;
+			var z = transform.position.z;
+			if(offsetX < 0 && z < 0 || offsetX > 0 && z > 0){
 				transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 			}
 			else{
@@ -84,7 +84,7 @@ public class CrabBehavier : MonoBehaviour {
 		}
 	}
 
-	public new IEnumerator ApplyDamage(int damage,int shootNo){
+	public IEnumerator ApplyDamage(int damage,int shootNo){
 		switch (shootNo){
 			case 0:
 				audio.PlayOneShot(hit0);
@@ -129,7 +129,7 @@ public class CrabBehavier : MonoBehaviour {
 		}
 	}
 
-	public new IEnumerator Vib(){
+	public IEnumerator Vib(){
 		iTween.MoveAdd(gameObject, new Vector3(0.05f,0,0),0.5f);		
      	yield return new WaitForSeconds (0.1f);
       	iTween.MoveAdd(gameObject, new Vector3(-0.1f,0,0),0.5f);
@@ -139,7 +139,7 @@ public class CrabBehavier : MonoBehaviour {
 	}
 	
 
-	public new void Die(){
+	public void Die(){
 		if(dead) return;
 		dead = true;
 		if(cameraRect)cameraRect.DestroyReport();

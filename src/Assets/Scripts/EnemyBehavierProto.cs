@@ -30,7 +30,7 @@ public class EnemyBehavierProto : MonoBehaviour {
 	}
 
 
-	public new void FixedUpdate(){
+	public void FixedUpdate(){
 		if(!deathFlag){
 			transform.LookAt(new Vector3(target.position.x,transform.position.y,target.position.z));
 			transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
@@ -42,7 +42,7 @@ public class EnemyBehavierProto : MonoBehaviour {
 		}
 	}  
 
-	public new void OnTriggerEnter(Collider other){
+	public void OnTriggerEnter(Collider other){
 		if(other.tag == "Player" && !deathFlag){
 			UnityScript.Lang.UnityRuntimeServices.Invoke(other.GetComponent(typeof(PlayerDamage)), "ApplyDamage", new object[]{attackDamage}, typeof(MonoBehaviour));
 			Die();
@@ -51,12 +51,12 @@ public class EnemyBehavierProto : MonoBehaviour {
 		if(other.tag == "Shoot1") StartCoroutine(ApplyDamage(ShootMove1.shootDamage,1));	
 	}
 
-	public new void OnTriggerStay(Collider other){
+	public void OnTriggerStay(Collider other){
 		if(other.tag == "Obstacle"){
-			var obj = (Transform)other.GetComponent(typeof(Transform));
-			var width = transform.position.x - obj.position.x;
-			var sai = transform.position.z;
-			if(width < 0 && sai < 0 || width > 0 && sai > 0){
+			var obstacle = (Transform)other.GetComponent(typeof(Transform));
+			var offsetX = transform.position.x - obstacle.position.x;
+			var z = transform.position.z;
+			if(offsetX < 0 && z < 0 || offsetX > 0 && z > 0){
 				transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 			}
 			else{
@@ -65,7 +65,7 @@ public class EnemyBehavierProto : MonoBehaviour {
 		}
 	}
 
-	public new IEnumerator ApplyDamage(int damage,int shootNo){
+	public IEnumerator ApplyDamage(int damage,int shootNo){
 		switch (shootNo){
 			case 0:
 				audio.PlayOneShot(hit0);
@@ -107,7 +107,7 @@ public class EnemyBehavierProto : MonoBehaviour {
 		}
 	}
 
-	public new IEnumerator Vib(){
+	public IEnumerator Vib(){
 		iTween.MoveAdd(gameObject, new Vector3(0.05f,0,0),0.5f);		
      	yield return new WaitForSeconds (0.1f);
       	iTween.MoveAdd(gameObject, new Vector3(-0.1f,0,0),0.5f);
@@ -117,7 +117,7 @@ public class EnemyBehavierProto : MonoBehaviour {
 	}
 	
 
-	public new void Die(){
+	public void Die(){
 		if(cameraRect)cameraRect.DestroyReport();
 		if(sphereColor)sphereColor.BodyDie();
 		CameraControl.enemyNumber--;
