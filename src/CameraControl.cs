@@ -82,17 +82,17 @@ public class CameraControl : MonoBehaviour
 
 	public virtual void CameraSpawn(int no)
 	{
-		cameraTotal = (int)(cameraTotal + 1);
-		sum = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[1], cameraFlag[3]));
-		sumMid = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[2], cameraFlag[4]));
-		sumUp = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[5], cameraFlag[6]));
+		cameraTotal = cameraTotal + 1;
+		sum = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[1], cameraFlag[3]));
+		sumMid = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[2], cameraFlag[4]));
+		sumUp = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[5], cameraFlag[6]));
 		if (no == 1 || no == 3)
 		{
 			cameraXpoint[1] = 0;
 			cameraYpoint[1] = 0;
 			cameraYpoint[3] = 0;
 			cameraYlength[3] = y2;
-			switch ((int)cameraTotal)
+			switch (cameraTotal)
 			{
 				case 1:
 					cameraXlength[1] = x1;
@@ -127,9 +127,9 @@ public class CameraControl : MonoBehaviour
 						cameraYlength[2] = y3;
 						cameraYpoint[4] = y3;
 						cameraYlength[4] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					else
@@ -174,9 +174,9 @@ public class CameraControl : MonoBehaviour
 						cameraYlength[2] = y3;
 						cameraYpoint[4] = y3;
 						cameraYlength[4] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					break;
@@ -198,9 +198,9 @@ public class CameraControl : MonoBehaviour
 						cameraYlength[2] = y3;
 						cameraYpoint[4] = y3;
 						cameraYlength[4] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					break;
@@ -221,13 +221,13 @@ public class CameraControl : MonoBehaviour
 			cameraYlength[2] = y2;
 			cameraYpoint[4] = y2;
 			cameraYlength[4] = y2;
-			switch ((int)cameraTotal)
+			switch (cameraTotal)
 			{
 				case 2:
 					cameraXlength[2] = x1;
-					cameraYpoint[1] = (int)0;
+					cameraYpoint[1] = 0;
 					cameraYlength[1] = y2;
-					cameraYpoint[3] = (int)0;
+					cameraYpoint[3] = 0;
 					cameraYlength[3] = y2;
 					break;
 				case 3:
@@ -244,9 +244,9 @@ public class CameraControl : MonoBehaviour
 						cameraXlength[2] = x1;
 						cameraYpoint[2] = y3;
 						cameraYlength[2] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					else
@@ -287,13 +287,13 @@ public class CameraControl : MonoBehaviour
 						cameraXlength[2] = x1;
 						cameraYpoint[2] = y3;
 						cameraYlength[2] = y3;
-						cameraYpoint[1] = (int)0;
+						cameraYpoint[1] = 0;
 						cameraYlength[1] = y3;
-						cameraYpoint[3] = (int)0;
+						cameraYpoint[3] = 0;
 						cameraYlength[3] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					break;
@@ -314,13 +314,13 @@ public class CameraControl : MonoBehaviour
 						cameraXlength[2] = x1;
 						cameraYpoint[2] = y3;
 						cameraYlength[2] = y3;
-						cameraYpoint[1] = (int)0;
+						cameraYpoint[1] = 0;
 						cameraYlength[1] = y3;
-						cameraYpoint[3] = (int)0;
+						cameraYpoint[3] = 0;
 						cameraYlength[3] = y3;
-						cameraYpoint[5] = (float)(y3 * 2);
+						cameraYpoint[5] = y3 * 2;
 						cameraYlength[5] = y3;
-						cameraYpoint[6] = (float)(y3 * 2);
+						cameraYpoint[6] = y3 * 2;
 						cameraYlength[6] = y3;
 					}
 					break;
@@ -339,13 +339,13 @@ public class CameraControl : MonoBehaviour
 		else
 		{
 			cameraXpoint[5] = 0;
-			cameraYpoint[5] = (float)(y3 * 2);
+			cameraYpoint[5] = y3 * 2;
 			cameraYlength[5] = y3;
 			cameraXpoint[6] = x2;
 			cameraXlength[6] = x2;
-			cameraYpoint[6] = (float)(y3 * 2);
+			cameraYpoint[6] = y3 * 2;
 			cameraYlength[6] = y3;
-			switch ((int)cameraTotal)
+			switch (cameraTotal)
 			{
 				case 5:
 					//　自分以外片側に寄る、片側に一人です。
@@ -353,7 +353,7 @@ public class CameraControl : MonoBehaviour
 					cameraYlength[1] = y3;
 					cameraYpoint[2] = y3;
 					cameraYlength[2] = y3;
-					cameraYpoint[3] = (int)0;
+					cameraYpoint[3] = 0;
 					cameraYlength[3] = y3;
 					cameraYpoint[4] = y3;
 					cameraYlength[4] = y3;
@@ -368,9 +368,9 @@ public class CameraControl : MonoBehaviour
 
 	public virtual void CameraDestroy(int no)
 	{
-		sum = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[1], cameraFlag[3]));
-		sumMid = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[2], cameraFlag[4]));
-		sumUp = (int)RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[5], cameraFlag[6]));
+		sum = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[1], cameraFlag[3]));
+		sumMid = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[2], cameraFlag[4]));
+		sumUp = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", cameraFlag[5], cameraFlag[6]));
 		// 死んだときに呼ばれる,座標をずらす
 		if (no == 1 || no == 3)
 		{

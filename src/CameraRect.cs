@@ -27,42 +27,42 @@ public class CameraRect : MonoBehaviour
 	{
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraXpointNow, CameraControl.cameraXpoint[cameraNumber])))
 		{
-			cameraXpointNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraXpointNow, (float)0.01);
+			cameraXpointNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraXpointNow, 0.01f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraXpointNow, CameraControl.cameraXpoint[cameraNumber]))) cameraXpointNow = CameraControl.cameraXpoint[cameraNumber];
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraXpointNow, CameraControl.cameraXpoint[cameraNumber])))
 		{
-			cameraXpointNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraXpointNow, (float)0.01);
+			cameraXpointNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraXpointNow, 0.01f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraXpointNow, CameraControl.cameraXpoint[cameraNumber]))) cameraXpointNow = CameraControl.cameraXpoint[cameraNumber];
 		}
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraYpointNow, CameraControl.cameraYpoint[cameraNumber])))
 		{
-			cameraYpointNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraYpointNow, (float)0.01);
+			cameraYpointNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraYpointNow, 0.01f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraYpointNow, CameraControl.cameraYpoint[cameraNumber]))) cameraYpointNow = CameraControl.cameraYpoint[cameraNumber];
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraYpointNow, CameraControl.cameraYpoint[cameraNumber])))
 		{
-			cameraYpointNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraYpointNow, (float)0.01);
+			cameraYpointNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraYpointNow, 0.01f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraYpointNow, CameraControl.cameraYpoint[cameraNumber]))) cameraYpointNow = CameraControl.cameraYpoint[cameraNumber];
 		}
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraXlengthNow, CameraControl.cameraXlength[cameraNumber])))
 		{
-			cameraXlengthNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraXlengthNow, (float)0.02);
+			cameraXlengthNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraXlengthNow, 0.02f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraXlengthNow, CameraControl.cameraXlength[cameraNumber]))) cameraXlengthNow = CameraControl.cameraXlength[cameraNumber];
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraXlengthNow, CameraControl.cameraXlength[cameraNumber])))
 		{
-			cameraXlengthNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraXlengthNow, (float)0.02);
+			cameraXlengthNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraXlengthNow, 0.02f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraXlengthNow, CameraControl.cameraXlength[cameraNumber]))) cameraXlengthNow = CameraControl.cameraXlength[cameraNumber];
 		}
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraYlengthNow, CameraControl.cameraYlength[cameraNumber])))
 		{
-			cameraYlengthNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraYlengthNow, (float)0.02);
+			cameraYlengthNow = RuntimeServices.InvokeBinaryOperator("op_Addition", cameraYlengthNow, 0.02f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraYlengthNow, CameraControl.cameraYlength[cameraNumber]))) cameraYlengthNow = CameraControl.cameraYlength[cameraNumber];
 		}
 		else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", cameraYlengthNow, CameraControl.cameraYlength[cameraNumber])))
 		{
-			cameraYlengthNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraYlengthNow, (float)0.02);
+			cameraYlengthNow = RuntimeServices.InvokeBinaryOperator("op_Subtraction", cameraYlengthNow, 0.02f);
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", cameraYlengthNow, CameraControl.cameraYlength[cameraNumber]))) cameraYlengthNow = CameraControl.cameraYlength[cameraNumber];
 		}
 		camera.rect = new Rect(RuntimeServices.UnboxSingle(cameraXpointNow), RuntimeServices.UnboxSingle(cameraYpointNow), RuntimeServices.UnboxSingle(cameraXlengthNow), RuntimeServices.UnboxSingle(cameraYlengthNow));

@@ -155,8 +155,8 @@ public class LevelControl3 : MonoBehaviour {
 			float distance = Vector3.Distance(new Vector3((float)x , 1 , (float)z),player.position);
 			if (!(distance <= 10)) break;
 		}
-		int n = System.Convert.ToInt32(nextEnemy[enemyNo]);
-		switch (n) {
+		int enemyType = System.Convert.ToInt32(nextEnemy[enemyNo]);
+		switch (enemyType) {
 
 			case 0 :
 			break;

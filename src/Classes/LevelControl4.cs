@@ -221,86 +221,86 @@ public class LevelControl4 : MonoBehaviour
 
     public virtual void EnemyInstant()
     {
-        float i;
+        float distance;
         while (true)
         {
             this.x = UnityEngine.Random.value * 30 - 15 + this.player.position.x;
             this.z = UnityEngine.Random.value * 30 - 15 + this.player.position.z;
-            i = Vector3.Distance(new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.player.position);
-            if (!(i <= 10))
+            distance = Vector3.Distance(new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.player.position);
+            if (!(distance <= 10))
             {
                 break;
             }
         }
-        object n = this.nextEnemy[this.enemyNo];
-        if (RuntimeServices.EqualityOperator(n, 0))
+        object enemyType = this.nextEnemy[this.enemyNo];
+        if (RuntimeServices.EqualityOperator(enemyType, 0))
         {
         }
-        else if (RuntimeServices.EqualityOperator(n, 1))
+        else if (RuntimeServices.EqualityOperator(enemyType, 1))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy1, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 2))
+        else if (RuntimeServices.EqualityOperator(enemyType, 2))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy2, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 3))
+        else if (RuntimeServices.EqualityOperator(enemyType, 3))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy3, new Vector3(RuntimeServices.UnboxSingle(this.x), 80, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 4))
+        else if (RuntimeServices.EqualityOperator(enemyType, 4))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy4, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 5))
+        else if (RuntimeServices.EqualityOperator(enemyType, 5))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy5, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 6))
+        else if (RuntimeServices.EqualityOperator(enemyType, 6))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy6, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 7))
+        else if (RuntimeServices.EqualityOperator(enemyType, 7))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy7, new Vector3(RuntimeServices.UnboxSingle(this.x), 3, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 8))
+        else if (RuntimeServices.EqualityOperator(enemyType, 8))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy8, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 9))
+        else if (RuntimeServices.EqualityOperator(enemyType, 9))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy9, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 10))
+        else if (RuntimeServices.EqualityOperator(enemyType, 10))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy10, new Vector3(RuntimeServices.UnboxSingle(this.x), 3, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 11))
+        else if (RuntimeServices.EqualityOperator(enemyType, 11))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy11, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 12))
+        else if (RuntimeServices.EqualityOperator(enemyType, 12))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy12, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 13))
+        else if (RuntimeServices.EqualityOperator(enemyType, 13))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy13, new Vector3(RuntimeServices.UnboxSingle(this.x), 50, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 14))
+        else if (RuntimeServices.EqualityOperator(enemyType, 14))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy14, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 15))
+        else if (RuntimeServices.EqualityOperator(enemyType, 15))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy15, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 16))
+        else if (RuntimeServices.EqualityOperator(enemyType, 16))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy16, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 17))
+        else if (RuntimeServices.EqualityOperator(enemyType, 17))
         {
             if (!CatcherBehavier.catcherFlag)
             {
@@ -311,15 +311,15 @@ public class LevelControl4 : MonoBehaviour
                 this.enemyIns = UnityEngine.Object.Instantiate(this.enemy5, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
             }
         }
-        else if (RuntimeServices.EqualityOperator(n, 18))
+        else if (RuntimeServices.EqualityOperator(enemyType, 18))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy18, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 19))
+        else if (RuntimeServices.EqualityOperator(enemyType, 19))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy19, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }
-        else if (RuntimeServices.EqualityOperator(n, 20))
+        else if (RuntimeServices.EqualityOperator(enemyType, 20))
         {
             this.enemyIns = UnityEngine.Object.Instantiate(this.enemy20, new Vector3(RuntimeServices.UnboxSingle(this.x), 1, RuntimeServices.UnboxSingle(this.z)), this.transform.rotation);
         }

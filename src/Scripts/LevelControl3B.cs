@@ -54,7 +54,7 @@ public class LevelControl3B : MonoBehaviour
 		cameraControl		= (CameraControl) GameObject.FindObjectOfType(typeof(CameraControl));
 		x = 15;
 		z = 15;
-		enemyBoss			= GameObject.Instantiate(enemy1, new Vector3(RuntimeServices.UnboxSingle(x),(float)60, RuntimeServices.UnboxSingle(z)), transform.rotation);
+		enemyBoss			= GameObject.Instantiate(enemy1, new Vector3(RuntimeServices.UnboxSingle(x),60, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		CameraControl.enemyNumber++;
 	}
 
@@ -135,12 +135,12 @@ public class LevelControl3B : MonoBehaviour
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 3);
+		yield return new WaitForSeconds(3);
 		nextEnemy = checked((int) (UnityEngine.Random.value*6+3));
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 3);
+		yield return new WaitForSeconds(3);
 		nextEnemy = checked((int) (UnityEngine.Random.value*6+3));
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
@@ -154,12 +154,12 @@ public class LevelControl3B : MonoBehaviour
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 4);
+		yield return new WaitForSeconds(4);
 		nextEnemy = checked((int) (UnityEngine.Random.value*6+3));
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 2);
+		yield return new WaitForSeconds(2);
 		nextEnemy = checked((int) (UnityEngine.Random.value*6+3));
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
@@ -173,12 +173,12 @@ public class LevelControl3B : MonoBehaviour
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 1.7);
+		yield return new WaitForSeconds(1.7f);
 		nextEnemy = 2;
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
 		}
-		yield return new WaitForSeconds((float) 3);
+		yield return new WaitForSeconds(3);
 		nextEnemy = checked((int) (UnityEngine.Random.value*6+3));
  		if (CameraControl.enemyNumber < 4){
   			EnemyInstant();
@@ -193,7 +193,7 @@ public class LevelControl3B : MonoBehaviour
 			x = UnityEngine.Random.value*24 - 12 + player.position.x;  //敵の初期出現距離
 			z = UnityEngine.Random.value*24 - 12 + player.position.z;  //敵の初期出現距離
 			float i;
-			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z));
+			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z));
 			i = Vector3.Distance(spawnPosition, player.position);
 			if ( !(i <= 8) ) {
 				break ;
@@ -202,7 +202,7 @@ public class LevelControl3B : MonoBehaviour
 			x = UnityEngine.Random.value*30 - 15 + player.position.x;  //敵の初期出現距離
 			z = UnityEngine.Random.value*30 - 15 + player.position.z;  //敵の初期出現距離
 			float n;
-			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z));
+			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z));
 			n = Vector3.Distance(spawnPosition, player.position);
 			if ( !(n <= 12) ) {
 				break ;
@@ -211,29 +211,29 @@ public class LevelControl3B : MonoBehaviour
 		}
 		int enemyType = nextEnemy;
 		if (enemyType == 1) {
- 			enemyBoss = GameObject.Instantiate(enemy1, new Vector3(RuntimeServices.UnboxSingle(x),(float)60, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyBoss = GameObject.Instantiate(enemy1, new Vector3(RuntimeServices.UnboxSingle(x),60, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 2) {
- 			enemyIns = GameObject.Instantiate(enemy2, new Vector3(RuntimeServices.UnboxSingle(x),(float)50, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy2, new Vector3(RuntimeServices.UnboxSingle(x),50, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 3) {
- 			enemyIns = GameObject.Instantiate(enemy3, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy3, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 4) {
 	 		if (CatcherBehavier.catcherFlag) {
-		 	enemyIns = GameObject.Instantiate (enemy6, new Vector3 (RuntimeServices.UnboxSingle (x), (float)1, RuntimeServices.UnboxSingle (z)), transform.rotation);
+		 	enemyIns = GameObject.Instantiate (enemy6, new Vector3 (RuntimeServices.UnboxSingle (x), 1, RuntimeServices.UnboxSingle (z)), transform.rotation);
 		} else {
-			enemyIns = GameObject.Instantiate(enemy4, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+			enemyIns = GameObject.Instantiate(enemy4, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		}
 		} else if (enemyType == 5) {
- 			enemyIns = GameObject.Instantiate(enemy5, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy5, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 6) {
- 			enemyIns = GameObject.Instantiate(enemy6, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy6, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 7) {
- 			enemyIns = GameObject.Instantiate(enemy7, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy7, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 8) {
- 			enemyIns = GameObject.Instantiate(enemy8, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy8, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 9) {
- 			enemyIns = GameObject.Instantiate(enemy9, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy9, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		} else if (enemyType == 10) {
- 			enemyIns = GameObject.Instantiate(enemy10, new Vector3(RuntimeServices.UnboxSingle(x),(float)1, RuntimeServices.UnboxSingle(z)), transform.rotation);
+ 			enemyIns = GameObject.Instantiate(enemy10, new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z)), transform.rotation);
 		}
 		CameraControl.enemyNumber++;
 	}
@@ -241,7 +241,7 @@ public class LevelControl3B : MonoBehaviour
 
 	public virtual IEnumerator RetryWait ()
 	{
-		yield return new WaitForSeconds((float) 2);
+		yield return new WaitForSeconds(2);
 		retryFlag = true;
 	}
 
@@ -249,9 +249,9 @@ public class LevelControl3B : MonoBehaviour
 	public virtual IEnumerator End ()
 	{
 		endFlag = true;
-		yield return new WaitForSeconds((float) 3);
+		yield return new WaitForSeconds(3);
 		audio.PlayOneShot (kansei);
-		yield return new WaitForSeconds((float) 2);
+		yield return new WaitForSeconds(2);
 		Application.LoadLevel("GameMenu");
 	}
 
@@ -260,7 +260,7 @@ public class LevelControl3B : MonoBehaviour
 	{
 		endFlag = true;
 		audio.PlayOneShot (go);
-		yield return new WaitForSeconds((float) 0.4);
+		yield return new WaitForSeconds(0.4f);
 		StageSelect.retryFlag = true;
 		Application.LoadLevel("GMRetry");
 	}
@@ -270,7 +270,7 @@ public class LevelControl3B : MonoBehaviour
 	{
 		endFlag = true;
 		audio.PlayOneShot (back);
-		yield return new WaitForSeconds((float) 0.4);
+		yield return new WaitForSeconds(0.4f);
 		Application.LoadLevel("GameMenu");
 	}
 

@@ -10,10 +10,10 @@ public	class LevelGUI : MonoBehaviour {
 	
 	public	virtual	void OnGUI() {
 		GUI	.	skin = guiSkin;
-		GUI	.	Box(new Rect((float)0, (float)0, (float)Screen.width, (float)30), string	.	Empty);
+		GUI	.	Box(new Rect(0, 0, Screen.width, 30), string	.	Empty);
 		GUI	.	Label(new Rect( 10, -6f, 200, 50), 	("LIFE : ")+	(Convert.ToString(PlayerDamage.playerHitPoints)));
 		GUI	.	Label(new Rect(200, -6f, 200, 50), 	("BEAM : ")+	(Convert.ToString(PlayerAction.ammo0)));
 		GUI	.	Label(new Rect(410, -6f, 200, 50), 	("MISSILE : ")+	(Convert.ToString(PlayerAction.ammo1)));
-		if (PlayerDamage.playerHitPoints <= 0) GUI.Label(new Rect(200, (float)250, 350.0f, 50), "GameOver");
+		if (PlayerDamage.playerHitPoints <= 0) GUI.Label(new Rect(200, 250, 350.0f, 50), "GameOver");
 	}
 }

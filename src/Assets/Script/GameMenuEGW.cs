@@ -10,9 +10,9 @@ public class GameMenuEGW : UnityEngine.MonoBehaviour
     {
         UnityEngine.GUI.skin = this.guiSkin;
 
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 300f, (float) 200, (float) 80), "FIRST")) UnityEngine.Application.LoadLevel("First");
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 400f, (float) 200, (float) 80), "NORMAL")) UnityEngine.Application.LoadLevel("Normal");
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 500f, (float) 200, (float) 80), "HARD")) UnityEngine.Application.LoadLevel("Hard");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 300f, 200, 80), "FIRST")) UnityEngine.Application.LoadLevel("First");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 400f, 200, 80), "NORMAL")) UnityEngine.Application.LoadLevel("Normal");
+        if (UnityEngine.GUI.Button(new UnityEngine.Rect(500f, 500f, 200, 80), "HARD")) UnityEngine.Application.LoadLevel("Hard");
     }
 
     public virtual void Start() {

@@ -53,7 +53,7 @@ public class LevelControl5B : MonoBehaviour
   {
     ((AudioSource) GetComponent(typeof(AudioSource))).Stop();
     ((AudioSource) GetComponent(typeof(AudioSource))).PlayOneShot(bgm);
-    cameraControl = (CameraControl) (object) FindObjectOfType(typeof(CameraControl));
+    cameraControl = (CameraControl) FindObjectOfType(typeof(CameraControl));
     rest = LastBossbehavier.hitPoints;
     nextEnemy = 1;
     EnemyInstant();

@@ -40,29 +40,29 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
         cameraControl = (CameraControl) UnityEngine.Object.FindObjectOfType(typeof(CameraControl));
 
         kihonTime = UnityEngine.Time.time;
-        nextTime = (UnityScript.Lang.Array) new int[] { 1, 50, 1, 50, 1, 2, 50, 1, 3, 5};
-        nextEnemy = (UnityScript.Lang.Array) new int[] { 1, 1, 1, 1, 1, 2, 1, 2, 1, 1};
+        nextTime = new int[] { 1, 50, 1, 50, 1, 2, 50, 1, 3, 5};
+        nextEnemy = new int[] { 1, 1, 1, 1, 1, 2, 1, 2, 1, 1};
     }
 
     public virtual void OnGUI()
     {
         UnityEngine.GUI.skin = this.guiSkin;
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, (float) UnityEngine.Screen.width, (float) 30), string.Empty);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, UnityEngine.Screen.width, 30), string.Empty);
 
-        int num = 10 - CameraControl.score;
-        UnityEngine.GUI.Label(new UnityEngine.Rect(10f, -6f, (float) 200, (float) 50), "LIFE : " + PlayerDamage.playerHitPoints);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(200f, -6f, (float) 200, (float) 50), "BEAM : " + PlayerAction.ammo0);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(410f, -6f, (float) 200, (float) 50), "MISSILE : " + PlayerAction.ammo1);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(630f, -6f, (float) 200, (float) 50), "REST : " + num);
+        int rest = 10 - CameraControl.score;
+        UnityEngine.GUI.Label(new UnityEngine.Rect(10f, -6f, 200, 50), "LIFE : " + PlayerDamage.playerHitPoints);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(200f, -6f, 200, 50), "BEAM : " + PlayerAction.ammo0);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(410f, -6f, 200, 50), "MISSILE : " + PlayerAction.ammo1);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(630f, -6f, 200, 50), "REST : " + rest);
 
         if (PlayerDamage.playerHitPoints <= 0)
         {
-            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 350f, (float) 350, (float) 50), "GameOver");
+            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 350f, 350, 50), "GameOver");
             if (this.endFlag == false) StartCoroutine(End());
         }
-        else if (num == 0)
+        else if (rest == 0)
         {
-            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 250f, (float) 350, (float) 50), "You Did It !!");
+            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 250f, 350, 50), "You Did It !!");
 
             if (this.endFlag == false)
             {
@@ -94,40 +94,40 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
         int place = enemyNo;
         do
         {
-            x = UnityEngine.Random.value * (float) 30 - (float) 15;
-            z = UnityEngine.Random.value * (float) 30 - (float) 15;
+            x = UnityEngine.Random.value * 30 - 15;
+            z = UnityEngine.Random.value * 30 - 15;
 
             switch (place)
             {
                 case 0:
-                    x = (float) 8;
-                    z = (float) (-8);
+                    x = 8f;
+                    z = -8f;
                     break;
                 case 1:
-                    x = (float) (-8);
-                    z = (float) (-8);
+                    x = -8f;
+                    z = -8f;
                     break;
                 case 2:
-                    x = (float) 0;
-                    z = (float) 11;
+                    x = 0f;
+                    z = 11f;
                     break;
                 case 3:
-                    x = (float) (-10);
-                    z = (float) (-8);
+                    x = -10f;
+                    z = -8f;
                     break;
                 case 4:
-                    x = (float) 10;
-                    z = (float) (-10);
+                    x = 10f;
+                    z = -10f;
                     break;
                 case 5:
-                    x = (float) 12;
-                    z = (float) 9;
+                    x = 12f;
+                    z = 9f;
                     break;
             }
 
-            float limit = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(System.Convert.ToSingle(x),(float) 1,System.Convert.ToSingle(z)), player.position);
+            float limit = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), player.position);
 
-            if (limit > (int) 10)
+            if (limit > 10)
             {
                 break;
             }
@@ -135,30 +135,30 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
         }
         while (true);
 
-        int typeOf = (int) nextEnemy[enemyNo];
+        int enemyType = (int) nextEnemy[enemyNo];
 
-        if (typeOf == 0)
+        if (enemyType == 0)
         {}
-        else if (typeOf == 1)
-            enemyIns = UnityEngine.Object.Instantiate(enemy1,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (typeOf == 2)
-            enemyIns = UnityEngine.Object.Instantiate(enemy2,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (typeOf == 3)
-            enemyIns = UnityEngine.Object.Instantiate(enemy3,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (typeOf == 4)
-            enemyIns = UnityEngine.Object.Instantiate(enemy4,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)),transform.rotation);
-        else if (typeOf == 5)
-            enemyIns = UnityEngine.Object.Instantiate(enemy5,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)),transform.rotation);
-        else if (typeOf == 6)
-            enemyIns = UnityEngine.Object.Instantiate(enemy6,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)3,System.Convert.ToSingle(z)),transform.rotation);
-        else if (typeOf == 7)
-            enemyIns = UnityEngine.Object.Instantiate(enemy7,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)80,System.Convert.ToSingle(z)),transform.rotation);
-        else if (typeOf == 8)
-            enemyIns = UnityEngine.Object.Instantiate(enemy8,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (typeOf == 9)
-            enemyIns = UnityEngine.Object.Instantiate(enemy9,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (typeOf == 10)
-            enemyIns = UnityEngine.Object.Instantiate(enemy10,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 1)
+            enemyIns = UnityEngine.Object.Instantiate(enemy1,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 2)
+            enemyIns = UnityEngine.Object.Instantiate(enemy2,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 3)
+            enemyIns = UnityEngine.Object.Instantiate(enemy3,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 4)
+            enemyIns = UnityEngine.Object.Instantiate(enemy4,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 5)
+            enemyIns = UnityEngine.Object.Instantiate(enemy5,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 6)
+            enemyIns = UnityEngine.Object.Instantiate(enemy6,new UnityEngine.Vector3(System.Convert.ToSingle(x),3,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 7)
+            enemyIns = UnityEngine.Object.Instantiate(enemy7,new UnityEngine.Vector3(System.Convert.ToSingle(x),80,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 8)
+            enemyIns = UnityEngine.Object.Instantiate(enemy8,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 9)
+            enemyIns = UnityEngine.Object.Instantiate(enemy9,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 10)
+            enemyIns = UnityEngine.Object.Instantiate(enemy10,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
 
         CameraControl.enemyNumber += 1;
     }
@@ -166,7 +166,7 @@ public class LevelControlFirst : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator End()
     {
         this.endFlag = true;
-        yield return new UnityEngine.WaitForSeconds((float) 3);
+        yield return new UnityEngine.WaitForSeconds(3);
         UnityEngine.Application.LoadLevel("GameMenu");
     }
 

@@ -39,29 +39,29 @@ public class LevelControlNormal : UnityEngine.MonoBehaviour
         cameraControl = (CameraControl) UnityEngine.Object.FindObjectOfType(typeof(CameraControl));
 
         kihonTime = UnityEngine.Time.time;
-        nextTime = (UnityScript.Lang.Array) new int[] { 1, 2, 5, 5, 9, 6, 3, 8, 2, 2, 9, 3, 4, 9, 4, 1, 5, 6, 3, 6, 5, 9, 4, 5, 3 };
-        nextEnemy = (UnityScript.Lang.Array) new int[] { 2, 2, 2, 1, 6, 2, 3, 6, 6, 6, 1, 2, 3, 4, 6, 4, 2, 3, 3, 6, 1, 5, 4, 6, 3 };
+        nextTime = new int[] { 1, 2, 5, 5, 9, 6, 3, 8, 2, 2, 9, 3, 4, 9, 4, 1, 5, 6, 3, 6, 5, 9, 4, 5, 3 };
+        nextEnemy = new int[] { 2, 2, 2, 1, 6, 2, 3, 6, 6, 6, 1, 2, 3, 4, 6, 4, 2, 3, 3, 6, 1, 5, 4, 6, 3 };
     }
 
     public virtual void OnGUI()
     {
         UnityEngine.GUI.skin = this.guiSkin;
-        UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, (float) UnityEngine.Screen.width, (float) 30), string.Empty);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(0f, 0f, UnityEngine.Screen.width, 30), string.Empty);
 
-        int num = 25 - CameraControl.score;
-        UnityEngine.GUI.Label(new UnityEngine.Rect(10f, -6f, (float) 200, (float) 50), "LIFE : " + PlayerDamage.playerHitPoints);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(200f, -6f, (float) 200, (float) 50), "BEAM : " + PlayerAction.ammo0);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(410f, -6f, (float) 200, (float) 50), "MISSILE : " + PlayerAction.ammo1);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(630f, -6f, (float) 200, (float) 50), "REST : " + num);
+        int rest = 25 - CameraControl.score;
+        UnityEngine.GUI.Label(new UnityEngine.Rect(10f, -6f, 200, 50), "LIFE : " + PlayerDamage.playerHitPoints);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(200f, -6f, 200, 50), "BEAM : " + PlayerAction.ammo0);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(410f, -6f, 200, 50), "MISSILE : " + PlayerAction.ammo1);
+        UnityEngine.GUI.Label(new UnityEngine.Rect(630f, -6f, 200, 50), "REST : " + rest);
 
         if (PlayerDamage.playerHitPoints <= 0)
         {
-            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 350f, (float) 350, (float) 50), "GameOver");
+            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 350f, 350, 50), "GameOver");
             if (this.endFlag == false) StartCoroutine(End());
         }
-        else if (num == 0)
+        else if (rest == 0)
         {
-            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 250f, (float) 350, (float) 50), "You Did It !!");
+            UnityEngine.GUI.Label(new UnityEngine.Rect(250f, 250f, 350, 50), "You Did It !!");
 
             if (this.endFlag == false)
             {
@@ -95,42 +95,42 @@ public class LevelControlNormal : UnityEngine.MonoBehaviour
     {
         do
         {
-            x = UnityEngine.Random.value * (float) 30 - (float) 15;
-            z = UnityEngine.Random.value * (float) 30 - (float) 15;
+            x = UnityEngine.Random.value * 30 - 15;
+            z = UnityEngine.Random.value * 30 - 15;
 
-            float limit = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(System.Convert.ToSingle(x),(float) 1,System.Convert.ToSingle(z)), player.position);
+            float limit = UnityEngine.Vector3.Distance(new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), player.position);
 
-            if (limit > (int) 10)
+            if (limit > 10)
             {
                 break;
             }
         }
         while (true);
 
-        int test = (int) nextEnemy[enemyNo];
+        int enemyType = (int) nextEnemy[enemyNo];
 
-        if (test == 0)
+        if (enemyType == 0)
         {}
-        else if (test == 1)
-            enemyIns = UnityEngine.Object.Instantiate(enemy1,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (test == 2)
-            enemyIns = UnityEngine.Object.Instantiate(enemy2,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (test == 3)
-            enemyIns = UnityEngine.Object.Instantiate(enemy3,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (test == 4)
-            enemyIns = UnityEngine.Object.Instantiate(enemy4,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)51,System.Convert.ToSingle(z)),transform.rotation);
-        else if (test == 5)
-            enemyIns = UnityEngine.Object.Instantiate(enemy5,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)),transform.rotation);
-        else if (test == 6)
-            enemyIns = UnityEngine.Object.Instantiate(enemy6,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)),transform.rotation);
-        else if (test == 7)
-            enemyIns = UnityEngine.Object.Instantiate(enemy7,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)80,System.Convert.ToSingle(z)),transform.rotation);
-        else if (test == 8)
-            enemyIns = UnityEngine.Object.Instantiate(enemy8,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (test == 9)
-            enemyIns = UnityEngine.Object.Instantiate(enemy9,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
-        else if (test == 10)
-            enemyIns = UnityEngine.Object.Instantiate(enemy10,new UnityEngine.Vector3(System.Convert.ToSingle(x),(float)1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 1)
+            enemyIns = UnityEngine.Object.Instantiate(enemy1,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 2)
+            enemyIns = UnityEngine.Object.Instantiate(enemy2,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 3)
+            enemyIns = UnityEngine.Object.Instantiate(enemy3,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 4)
+            enemyIns = UnityEngine.Object.Instantiate(enemy4,new UnityEngine.Vector3(System.Convert.ToSingle(x),51,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 5)
+            enemyIns = UnityEngine.Object.Instantiate(enemy5,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 6)
+            enemyIns = UnityEngine.Object.Instantiate(enemy6,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 7)
+            enemyIns = UnityEngine.Object.Instantiate(enemy7,new UnityEngine.Vector3(System.Convert.ToSingle(x),80,System.Convert.ToSingle(z)),transform.rotation);
+        else if (enemyType == 8)
+            enemyIns = UnityEngine.Object.Instantiate(enemy8,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 9)
+            enemyIns = UnityEngine.Object.Instantiate(enemy9,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
+        else if (enemyType == 10)
+            enemyIns = UnityEngine.Object.Instantiate(enemy10,new UnityEngine.Vector3(System.Convert.ToSingle(x),1,System.Convert.ToSingle(z)), transform.rotation);
 
         CameraControl.enemyNumber += 1;
     }
@@ -138,7 +138,7 @@ public class LevelControlNormal : UnityEngine.MonoBehaviour
     public virtual System.Collections.IEnumerator End()
     {
         this.endFlag = true;
-        yield return new UnityEngine.WaitForSeconds((float) 3);
+        yield return new UnityEngine.WaitForSeconds(3);
         UnityEngine.Application.LoadLevel("GameMenu");
     }
 

@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class LevelControl4B : MonoBehaviour
 {
-    public static int numbersLife = 0xa;
+    public static int numbersLife = 10;
     public Transform player;
     public object x;
     public object z;
@@ -67,14 +67,14 @@ public class LevelControl4B : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.skin = guiSkin;
-        GUI.Box(new Rect(0, 0, Screen.width, 0x1e), string.Empty);
+        GUI.Box(new Rect(0, 0, Screen.width, 30), string.Empty);
         rest = numbersLife;
         if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rest, 0)))
             rest = 0;
-        GUI.Label(new Rect(5, -8, 200, 0x32), RuntimeServices.op_Addition("LIFE: ", PlayerDamage.playerHitPoints.ToString()));
-        GUI.Label(new Rect(170, -8, 200, 0x32), RuntimeServices.op_Addition("BEAM: ", PlayerActionLeg.ammo0.ToString()));
-        GUI.Label(new Rect(340, -8, 250, 0x32), RuntimeServices.op_Addition("MISSILE: ", PlayerActionLeg.ammo1.ToString()));
-        GUI.Label(new Rect(570, -8, 250, 0x32), RuntimeServices.op_Addition("BOSSLIFE: ", rest.ToString()));
+        GUI.Label(new Rect(5, -8, 200, 50), RuntimeServices.op_Addition("LIFE: ", PlayerDamage.playerHitPoints.ToString()));
+        GUI.Label(new Rect(170, -8, 200, 50), RuntimeServices.op_Addition("BEAM: ", PlayerActionLeg.ammo0.ToString()));
+        GUI.Label(new Rect(340, -8, 250, 50), RuntimeServices.op_Addition("MISSILE: ", PlayerActionLeg.ammo1.ToString()));
+        GUI.Label(new Rect(570, -8, 250, 50), RuntimeServices.op_Addition("BOSSLIFE: ", rest.ToString()));
         if (PlayerDamage.playerHitPoints <= 0)
         {
             if (!bgmFlag)
@@ -86,7 +86,7 @@ public class LevelControl4B : MonoBehaviour
             }
             GUI.skin = guiSkinSS;
             GUI.Box(new Rect(0, 200, Screen.width, 240), string.Empty);
-            GUI.Label(new Rect(0xff, 210, 350, 150), "GAMEOVER");
+            GUI.Label(new Rect(255, 210, 350, 150), "GAMEOVER");
             GUI.Label(new Rect(230, 300, 350, 150), "Retry : Z Key");
             GUI.Label(new Rect(230, 350, 350, 150), "Menu : X Key");
             if (retryFlag)
@@ -177,45 +177,44 @@ public class LevelControl4B : MonoBehaviour
 
     public virtual void RandomFun()
     {
-        int num = checked((int)(UnityEngine.Random.value * 6));
-        int num2 = num;
-        if (num2 == 0)
+        int order = checked((int)(UnityEngine.Random.value * 6));
+        if (order == 0)
         {
             no1 = 1;
             no2 = 2;
             no3 = 3;
         }
-        else if (num2 == 1)
+        else if (order == 1)
         {
             no1 = 1;
             no2 = 3;
             no3 = 2;
         }
-        else if (num2 == 2)
+        else if (order == 2)
         {
             no1 = 2;
             no2 = 1;
             no3 = 3;
         }
-        else if (num2 == 3)
+        else if (order == 3)
         {
             no1 = 2;
             no2 = 3;
             no3 = 1;
         }
-        else if (num2 == 4)
+        else if (order == 4)
         {
             no1 = 3;
             no2 = 1;
             no3 = 2;
         }
-        else if (num2 == 5)
+        else if (order == 5)
         {
             no1 = 3;
             no2 = 2;
             no3 = 1;
         }
-        else if (num2 == 6)
+        else if (order == 6)
         {
             no1 = 3;
             no2 = 1;
@@ -248,29 +247,28 @@ public class LevelControl4B : MonoBehaviour
 
     public virtual void EnemyInstant()
     {
-        int num = nextEnemy;
-        if (num == 1)
+        if (nextEnemy == 1)
             enemyBoss = Instantiate(enemy1, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 2)
+        else if (nextEnemy == 2)
             enemyIns = Instantiate(enemy2, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 3)
+        else if (nextEnemy == 3)
             enemyIns = Instantiate(enemy3, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 4)
+        else if (nextEnemy == 4)
             if (CatcherBehavier.catcherFlag)
                 enemyIns = Instantiate(enemy6, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
             else
                 enemyIns = Instantiate(enemy4, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 5)
+        else if (nextEnemy == 5)
             enemyIns = Instantiate(enemy5, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 6)
+        else if (nextEnemy == 6)
             enemyIns = Instantiate(enemy6, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 7)
+        else if (nextEnemy == 7)
             enemyIns = Instantiate(enemy7, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 8)
+        else if (nextEnemy == 8)
             enemyIns = Instantiate(enemy8, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 9)
+        else if (nextEnemy == 9)
             enemyIns = Instantiate(enemy9, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
-        else if (num == 10)
+        else if (nextEnemy == 10)
             enemyIns = Instantiate(enemy10, new Vector3(RuntimeServices.UnboxSingle(x), 1, RuntimeServices.UnboxSingle(z)), transform.rotation);
         CameraControl.enemyNumber = checked(CameraControl.enemyNumber + 1);
     }
