@@ -81,47 +81,39 @@ public class StageSelectJp : MonoBehaviour
 		if (stageSelectFlag)
 		{
 			Event current = Event.current;
-			float mousePosition = current.mousePosition.x;
-			float mousePosition2 = current.mousePosition.y;
-			Rect position = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-			GUI.DrawTexture(position, stageSelect);
+			float mouseX = current.mousePosition.x;
+			float mouseY = current.mousePosition.y;
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), stageSelect);
 			GUI.skin = guiSkinSS;
-			Rect position2 = new Rect(5f, 0f, 400f, 100f);
-			GUI.Label(position2, "Stage Select");
-			Rect position3 = new Rect(5f, (float)buttonPositionY, 400f, 100f);
-			GUI.Label(position3, "L0");
+			GUI.Label(new Rect(5f, 0f, 400f, 100f), "Stage Select");
+			GUI.Label(new Rect(5f, buttonPositionY, 400f, 100f), "L0");
 			if (clearFlag >= 6)
 			{
-				Rect position4 = new Rect(5f, (float)buttonPositionY + (float)(buttonSizeY * 1) * 1.5f, 400f, 100f);
-				GUI.Label(position4, "L1");
+				GUI.Label(new Rect(5f, buttonPositionY + buttonSizeY * 1 * 1.5f, 400f, 100f), "L1");
 			}
 			if (clearFlag >= 12)
 			{
-				Rect position5 = new Rect(5f, (float)buttonPositionY + (float)(buttonSizeY * 2) * 1.5f, 400f, 100f);
-				GUI.Label(position5, "L2");
+				GUI.Label(new Rect(5f, buttonPositionY + buttonSizeY * 2 * 1.5f, 400f, 100f), "L2");
 			}
 			if (clearFlag >= 18)
 			{
-				Rect position6 = new Rect(5f, (float)buttonPositionY + (float)(buttonSizeY * 3) * 1.5f, 400f, 100f);
-				GUI.Label(position6, "L3");
+				GUI.Label(new Rect(5f, buttonPositionY + buttonSizeY * 3 * 1.5f, 400f, 100f), "L3");
 			}
 			if (clearFlag >= 24)
 			{
-				Rect position7 = new Rect(5f, (float)buttonPositionY + (float)(buttonSizeY * 4) * 1.5f, 400f, 100f);
-				GUI.Label(position7, "L4");
+				GUI.Label(new Rect(5f, buttonPositionY + buttonSizeY * 4 * 1.5f, 400f, 100f), "L4");
 			}
 			if (clearFlag >= 30)
 			{
-				Rect position8 = new Rect(5f, (float)buttonPositionY + (float)(buttonSizeY * 5) * 1.5f, 400f, 100f);
-				GUI.Label(position8, "L5");
+				GUI.Label(new Rect(5f, buttonPositionY + buttonSizeY * 5 * 1.5f, 400f, 100f), "L5");
 			}
 			GUI.skin = guiSkinRe;
 			for (int index = 0; index < 36; index++)
 			{
 				int column = index % 6;
 				int row = index / 6;
-				float buttonX = (float)buttonPositionX + (float)(buttonSizeX * column) * 1.5f;
-				float buttonY = (float)buttonPositionY + (float)(buttonSizeY * row) * 1.5f;
+				float buttonX = buttonPositionX + buttonSizeX * column * 1.5f;
+				float buttonY = buttonPositionY + buttonSizeY * row * 1.5f;
 				if (index < 6)
 				{
 					if (buttonOnFlag != index && clearFlag >= index && tutorialFlag >= index)
@@ -129,15 +121,11 @@ public class StageSelectJp : MonoBehaviour
 						if (!RuntimeServices.EqualityOperator(playKaisuu[index], 1))
 						{
 							GUI.skin = guiSkinNew;
-							Rect position9 = new Rect(buttonX + 5f, buttonY - 20f, 200f, 70f);
-							string text = "NEW";
-							GUI.Label(position9, text);
+							GUI.Label(new Rect(buttonX + 5f, buttonY - 20f, 200f, 70f), "NEW");
 							GUI.skin = guiSkinRe;
 						}
-						Rect position10 = new Rect(buttonX, buttonY, (float)buttonSizeX, (float)buttonSizeY);
-						string text2 = (column + 1).ToString();
-						GUI.Button(position10, text2);
-						if (!(mousePosition <= buttonX) && !(mousePosition >= buttonX + (float)buttonSizeX) && !(mousePosition2 <= buttonY) && !(mousePosition2 >= buttonY + (float)buttonSizeY) && !RuntimeServices.ToBool(loadFlag))
+						GUI.Button(new Rect(buttonX, buttonY, buttonSizeX, buttonSizeY), (column + 1).ToString());
+						if (!(mouseX <= buttonX) && !(mouseX >= buttonX + buttonSizeX) && !(mouseY <= buttonY) && !(mouseY >= buttonY + buttonSizeY) && !RuntimeServices.ToBool(loadFlag))
 						{
 							this.audio.PlayOneShot(choice);
 							buttonOnFlag = index;
@@ -149,32 +137,25 @@ public class StageSelectJp : MonoBehaviour
 					if (!RuntimeServices.EqualityOperator(playKaisuu[index], 1))
 					{
 						GUI.skin = guiSkinNew;
-						Rect position11 = new Rect(buttonX + 5f, buttonY - 20f, 200f, 70f);
-						GUI.Label(position11, "NEW");
+						GUI.Label(new Rect(buttonX + 5f, buttonY - 20f, 200f, 70f), "NEW");
 						GUI.skin = guiSkinRe;
 					}
-					Rect position12 = new Rect(buttonX, buttonY, (float)buttonSizeX, (float)buttonSizeY);
-					string text3 = (column + 1).ToString();
-					GUI.Button(position12, text3);
-					if (!(mousePosition <= buttonX) && !(mousePosition >= buttonX + (float)buttonSizeX) && !(mousePosition2 <= buttonY) && !(mousePosition2 >= buttonY + (float)buttonSizeY) && !RuntimeServices.ToBool(loadFlag))
+					GUI.Button(new Rect(buttonX, buttonY, buttonSizeX, buttonSizeY), (column + 1).ToString());
+					if (!(mouseX <= buttonX) && !(mouseX >= buttonX + buttonSizeX) && !(mouseY <= buttonY) && !(mouseY >= buttonY + buttonSizeY) && !RuntimeServices.ToBool(loadFlag))
 					{
 						this.audio.PlayOneShot(choice);
 						buttonOnFlag = index;
 					}
 				}
 			}
-			Rect position13 = new Rect((float)buttonPositionX + (float)buttonSizeX * -1f * 1.5f, (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f, (float)buttonSizeX * 5.5f, (float)buttonSizeY);
-			string text4 = "INSTRUCTIONS";
-			GUI.Box(position13, text4);
-			if (!(mousePosition <= (float)buttonPositionX + (float)buttonSizeX * -1f * 1.5f) && !(mousePosition >= (float)buttonPositionX + (float)buttonSizeX * -1f * 1.5f + (float)buttonSizeX * 5.5f) && !(mousePosition2 <= (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f) && !(mousePosition2 >= (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f + (float)buttonSizeY) && !RuntimeServices.ToBool(loadFlag) && buttonOnFlag != 98)
+			GUI.Box(new Rect(buttonPositionX + buttonSizeX * -1f * 1.5f, buttonPositionY + buttonSizeY * 6f * 1.5f, buttonSizeX * 5.5f, buttonSizeY), "INSTRUCTIONS");
+			if (!(mouseX <= buttonPositionX + buttonSizeX * -1f * 1.5f) && !(mouseX >= buttonPositionX + buttonSizeX * -1f * 1.5f + buttonSizeX * 5.5f) && !(mouseY <= buttonPositionY + buttonSizeY * 6f * 1.5f) && !(mouseY >= buttonPositionY + buttonSizeY * 6f * 1.5f + buttonSizeY) && !RuntimeServices.ToBool(loadFlag) && buttonOnFlag != 98)
 			{
 				this.audio.PlayOneShot(choice);
 				buttonOnFlag = 98;
 			}
-			Rect position14 = new Rect((float)buttonPositionX + (float)buttonSizeX * 3f * 1.5f, (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f, (float)(buttonSizeX * 4), (float)buttonSizeY);
-			string text5 = "CREDIT";
-			GUI.Box(position14, text5);
-			if (!(mousePosition <= (float)buttonPositionX + (float)buttonSizeX * 3f * 1.5f) && !(mousePosition >= (float)buttonPositionX + (float)buttonSizeX * 3f * 1.5f + (float)buttonSizeX * 4f) && !(mousePosition2 <= (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f) && !(mousePosition2 >= (float)buttonPositionY + (float)buttonSizeY * 6f * 1.5f + (float)buttonSizeY) && !RuntimeServices.ToBool(loadFlag) && buttonOnFlag != 99)
+			GUI.Box(new Rect(buttonPositionX + buttonSizeX * 3f * 1.5f, buttonPositionY + buttonSizeY * 6f * 1.5f, buttonSizeX * 4, buttonSizeY), "CREDIT");
+			if (!(mouseX <= buttonPositionX + buttonSizeX * 3f * 1.5f) && !(mouseX >= buttonPositionX + buttonSizeX * 3f * 1.5f + buttonSizeX * 4f) && !(mouseY <= buttonPositionY + buttonSizeY * 6f * 1.5f) && !(mouseY >= buttonPositionY + buttonSizeY * 6f * 1.5f + buttonSizeY) && !RuntimeServices.ToBool(loadFlag) && buttonOnFlag != 99)
 			{
 				this.audio.PlayOneShot(choice);
 				buttonOnFlag = 99;
@@ -189,13 +170,11 @@ public class StageSelectJp : MonoBehaviour
 					yGo = buttonOnFlag / 6;
 					if (!RuntimeServices.EqualityOperator(playKaisuu[buttonOnFlag], 1))
 					{
-						Rect position15 = new Rect((float)buttonPositionX + (float)(buttonSizeX * selectedColumn) * 1.5f + 5f, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Addition", buttonPositionY, RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", buttonSizeY, yGo), 1.5f)), 20)), 200f, 70f);
 						GUI.skin = guiSkinNew;
-						GUI.Label(position15, "NEW");
+						GUI.Label(new Rect(buttonPositionX + buttonSizeX * selectedColumn * 1.5f + 5f, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Addition", buttonPositionY, RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", buttonSizeY, yGo), 1.5f)), 20)), 200f, 70f), "NEW");
 						GUI.skin = guiSkinRe;
 					}
-					Rect position16 = new Rect((float)buttonPositionX + (float)(buttonSizeX * selectedColumn) * 1.5f, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", buttonPositionY, RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", buttonSizeY, yGo), 1.5f))), (float)buttonSizeX, (float)buttonSizeY);
-					if (GUI.Button(position16, "Go"))
+					if (GUI.Button(new Rect(buttonPositionX + buttonSizeX * selectedColumn * 1.5f, RuntimeServices.UnboxSingle(RuntimeServices.InvokeBinaryOperator("op_Addition", buttonPositionY, RuntimeServices.InvokeBinaryOperator("op_Multiply", RuntimeServices.InvokeBinaryOperator("op_Multiply", buttonSizeY, yGo), 1.5f))), buttonSizeX, buttonSizeY), "Go"))
 					{
 						loadFlag = true;
 						this.audio.PlayOneShot(go);
@@ -206,20 +185,15 @@ public class StageSelectJp : MonoBehaviour
 			if (RuntimeServices.ToBool(loadFlag))
 			{
 				GUI.skin = guiSkinEL;
-				Rect position17 = new Rect(580f, 500f, 200f, 70f);
-				GUI.Label(position17, "Now");
-				Rect position18 = new Rect(580f, 530f, 200f, 70f);
-				GUI.Label(position18, "Loading...");
+				GUI.Label(new Rect(580f, 500f, 200f, 70f), "Now");
+				GUI.Label(new Rect(580f, 530f, 200f, 70f), "Loading...");
 			}
 		}
 		else
 		{
-			Rect position19 = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
-			GUI.DrawTexture(position19, title);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), title);
 			GUI.skin = guiSkinRe;
-			Rect position20 = new Rect(200f, 450f, 400f, 100f);
-			string text6 = "START";
-			if (GUI.Button(position20, text6))
+			if (GUI.Button(new Rect(200f, 450f, 400f, 100f), "START"))
 			{
 				this.audio.PlayOneShot(go);
 				stageSelectFlag = true;
@@ -251,466 +225,366 @@ public class StageSelectJp : MonoBehaviour
 		eListLine = 0;
 		if (buttonOnFlag <= 50)
 		{
-			Rect position = new Rect(525f, 10f, 300f, 50f);
-			GUI.Label(position, "敵リスト");
+			GUI.Label(new Rect(525f, 10f, 300f, 50f), "敵リスト");
 		}
 		int selected = buttonOnFlag;
 		if (selected == 0)
 		{
-			Rect position2 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position2, "0-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "0-1");
 			eListLine++;
-			Rect position3 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position3, "Slow(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Slow(New)");
 			eListLine++;
-			Rect position4 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position4, "Normal(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Normal(New)");
 			return;
 		}
 		if (selected == 1)
 		{
-			Rect position5 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position5, "0-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "0-2");
 			eListLine++;
-			Rect position6 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position6, "Target(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Target(New)");
 			eListLine++;
 			eListLine++;
 			eListLine++;
-			Rect position7 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position7, "# Missile Only");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "# Missile Only");
 			eListLine++;
-			Rect position8 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position8, "# 15 Shots");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "# 15 Shots");
 			eListLine++;
 			eListLine++;
-			Rect position9 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position9, RuntimeServices.op_Addition("HighScore  ", highScore1.ToString()));
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), RuntimeServices.op_Addition("HighScore  ", highScore1.ToString()));
 			return;
 		}
 		if (selected == 2)
 		{
-			Rect position10 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position10, "0-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "0-3");
 			eListLine++;
-			Rect position11 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position11, "Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Various");
 			eListLine++;
 			eListLine++;
 			eListLine++;
-			Rect position12 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position12, "# Endless");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "# Endless");
 			eListLine++;
 			eListLine++;
-			Rect position13 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position13, RuntimeServices.op_Addition("HighScore  ", highScore2.ToString()));
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), RuntimeServices.op_Addition("HighScore  ", highScore2.ToString()));
 			return;
 		}
 		if (selected == 6)
 		{
-			Rect position14 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position14, "1-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "1-1");
 			eList = new Array(1, 2);
 			EnemyListWrite();
 			eListLine++;
-			Rect position15 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position15, "Drop(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Drop(New)");
 			return;
 		}
 		if (selected == 7)
 		{
-			Rect position16 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position16, "1-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "1-2");
 			eList = new Array(1, 2, 3);
 			EnemyListWrite();
 			eListLine++;
-			Rect position17 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position17, "CrabWalk(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "CrabWalk(New)");
 			return;
 		}
 		if (selected == 8)
 		{
-			Rect position18 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position18, "1-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "1-3");
 			eList = new Array(1, 2, 3, 4);
 			EnemyListWrite();
 			eListLine++;
-			Rect position19 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position19, "Fast(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Fast(New)");
 			return;
 		}
 		if (selected == 9)
 		{
-			Rect position20 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position20, "1-4");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "1-4");
 			eList = new Array(1, 2, 3, 4, 5);
 			EnemyListWrite();
 			eListLine++;
-			Rect position21 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position21, "Afro(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Afro(New)");
 			return;
 		}
 		if (selected == 10)
 		{
-			Rect position22 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position22, "1-5");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "1-5");
 			eList = new Array(1, 2, 3, 4, 5, 6);
 			EnemyListWrite();
 			eListLine++;
-			Rect position23 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position23, "Tower(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Tower(New)");
 			return;
 		}
 		if (selected == 12)
 		{
-			Rect position24 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position24, "2-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-1");
 			eList = new Array(1, 2, 3, 4, 5, 7);
 			EnemyListWrite();
 			eListLine++;
-			Rect position25 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position25, "Shield(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Shield(New)");
 			eListLine++;
 			eListLine++;
-			Rect position26 = new Rect((float)eListPositionX - 10f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position26, "# You Can Walk");
+			GUI.Label(new Rect(eListPositionX - 10f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "# You Can Walk");
 			eListLine++;
-			Rect position27 = new Rect((float)eListPositionX - 10f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position27, "# Slowly");
+			GUI.Label(new Rect(eListPositionX - 10f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "# Slowly");
 			return;
 		}
 		if (selected == 13)
 		{
-			Rect position28 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position28, "2-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-2");
 			eList = new Array(2, 4, 5, 6, 8);
 			EnemyListWrite();
 			eListLine++;
-			Rect position29 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position29, "OddSight(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "OddSight(New)");
 			eListLine++;
-			Rect position30 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position30, "Big(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Big(New)");
 			return;
 		}
 		if (selected == 14)
 		{
-			Rect position31 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position31, "2-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-3");
 			eList = new Array(3, 4, 5, 7, 10);
 			EnemyListWrite();
 			eListLine++;
-			Rect position32 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position32, "Warp(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Warp(New)");
 			return;
 		}
 		if (selected == 15)
 		{
-			Rect position33 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position33, "2-4");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-4");
 			eList = new Array(3, 5, 6, 8, 10);
 			EnemyListWrite();
 			eListLine++;
-			Rect position34 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position34, "Blind(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Blind(New)");
 			return;
 		}
 		if (selected == 16)
 		{
-			Rect position35 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position35, "2-5");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-5");
 			eList = new Array(4, 5, 7, 9, 11, 12);
 			EnemyListWrite();
 			eListLine++;
-			Rect position36 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position36, "Bird(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Bird(New)");
 			return;
 		}
 		if (selected == 17)
 		{
-			Rect position37 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position37, "2-6 Boss");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "2-6 Boss");
 			eListLine++;
-			Rect position38 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position38, "TowerKing");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "TowerKing");
 			eListLine++;
-			Rect position39 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position39, "  + Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "  + Various");
 			return;
 		}
 		if (selected == 18)
 		{
-			Rect position40 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position40, "3-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-1");
 			eList = new Array(2, 4, 5, 6, 8, 11);
 			EnemyListWrite();
 			eListLine++;
-			Rect position41 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position41, "Zombie(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Zombie(New)");
 			return;
 		}
 		if (selected == 19)
 		{
-			Rect position42 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position42, "3-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-2");
 			eList = new Array(4, 7, 9, 12, 14);
 			EnemyListWrite();
 			eListLine++;
-			Rect position43 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position43, "SlowDown(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "SlowDown(New)");
 			return;
 		}
 		if (selected == 20)
 		{
-			Rect position44 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position44, "3-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-3");
 			eList = new Array(3, 4, 6, 8, 14, 15);
 			EnemyListWrite();
 			eListLine++;
-			Rect position45 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position45, "Spin(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Spin(New)");
 			return;
 		}
 		if (selected == 21)
 		{
-			Rect position46 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position46, "3-4");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-4");
 			eList = new Array(3, 5, 7, 11, 14, 15);
 			EnemyListWrite();
 			eListLine++;
-			Rect position47 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position47, "BlackHole(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "BlackHole(New)");
 			return;
 		}
 		if (selected == 22)
 		{
-			Rect position48 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position48, "3-5");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-5");
 			eList = new Array(6, 9, 12, 13, 14, 16, 17);
 			EnemyListWrite();
 			return;
 		}
 		if (selected == 23)
 		{
-			Rect position49 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position49, "3-6 Boss");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "3-6 Boss");
 			eListLine++;
-			Rect position50 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position50, "BirdKing");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "BirdKing");
 			eListLine++;
-			Rect position51 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position51, "  + Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "  + Various");
 			return;
 		}
 		if (selected == 24)
 		{
-			Rect position52 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position52, "4-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-1");
 			eList = new Array(2, 3, 4, 5, 10);
 			EnemyListWrite();
 			eListLine++;
-			Rect position53 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position53, "BeamWall(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "BeamWall(New)");
 			return;
 		}
 		if (selected == 25)
 		{
-			Rect position54 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position54, "4-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-2");
 			eList = new Array(6, 7, 13, 14, 15, 18);
 			EnemyListWrite();
 			eListLine++;
-			Rect position55 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position55, "SideStep(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "SideStep(New)");
 			return;
 		}
 		if (selected == 26)
 		{
-			Rect position56 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position56, "4-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-3");
 			eList = new Array(1, 2, 3, 8);
 			EnemyListWrite();
 			eListLine++;
-			Rect position57 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position57, "Light(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Light(New)");
 			return;
 		}
 		if (selected == 27)
 		{
-			Rect position58 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position58, "4-4");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-4");
 			eList = new Array(1, 3, 10, 15, 18, 20);
 			EnemyListWrite();
 			return;
 		}
 		if (selected == 28)
 		{
-			Rect position59 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position59, "4-5");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-5");
 			eList = new Array(5, 7, 9, 10, 11, 12, 18, 19);
 			EnemyListWrite();
 			return;
 		}
 		if (selected == 29)
 		{
-			Rect position60 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position60, "4-6 Boss");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "4-6 Boss");
 			eListLine++;
-			Rect position61 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position61, "Numbers");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Numbers");
 			eListLine++;
-			Rect position62 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position62, "  + Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "  + Various");
 			return;
 		}
 		if (selected == 30)
 		{
-			Rect position63 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position63, "5-1");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-1");
 			eList = new Array(4, 5, 10, 15, 16, 17, 19);
 			EnemyListWrite();
 			eListLine++;
-			Rect position64 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position64, "Phantom(New)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Phantom(New)");
 			return;
 		}
 		if (selected == 31)
 		{
-			Rect position65 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position65, "5-2");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-2");
 			eList = new Array(4, 6, 7, 8, 13, 18);
 			EnemyListWrite();
 			eListLine++;
 			eListLine++;
-			Rect position66 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position66, " + Girl");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), " + Girl");
 			eListLine++;
-			Rect position67 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position67, " (Don't Shoot !)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), " (Don't Shoot !)");
 			return;
 		}
 		if (selected == 32)
 		{
-			Rect position68 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position68, "5-3");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-3");
 			eList = new Array(3, 5, 11, 17, 19, 21);
 			EnemyListWrite();
 			eListLine++;
 			eListLine++;
-			Rect position69 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position69, " + Girl");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), " + Girl");
 			eListLine++;
-			Rect position70 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position70, " (Don't Shoot !)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), " (Don't Shoot !)");
 			return;
 		}
 		if (selected == 33)
 		{
-			Rect position71 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position71, "5-4");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-4");
 			eListLine++;
-			Rect position72 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position72, "Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Various");
 			return;
 		}
 		if (selected == 34)
 		{
-			Rect position73 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position73, "5-5");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-5");
 			eListLine++;
-			Rect position74 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position74, "Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Various");
 			return;
 		}
 		if (selected == 35)
 		{
-			Rect position75 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position75, "5-6 Boss");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "5-6 Boss");
 			eListLine++;
-			Rect position76 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position76, "LastBoss");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "LastBoss");
 			eListLine++;
-			Rect position77 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position77, "  + Various");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "  + Various");
 			return;
 		}
 		if (selected == 98)
 		{
-			Rect position78 = new Rect(525f, 10f, 300f, 50f);
-			GUI.Label(position78, "操作説明");
-			Rect position79 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position79, "矢印キー左右");
+			GUI.Label(new Rect(525f, 10f, 300f, 50f), "操作説明");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "矢印キー左右");
 			eListLine++;
-			Rect position80 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position80, ": 回転");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), ": 回転");
 			eListLine++;
 			eListLine++;
-			Rect position81 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position81, "Zキー");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Zキー");
 			eListLine++;
-			Rect position82 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position82, ": ビーム");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), ": ビーム");
 			eListLine++;
 			eListLine++;
-			Rect position83 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position83, "Xキー");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Xキー");
 			eListLine++;
-			Rect position84 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position84, ": ミサイル");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), ": ミサイル");
 			eListLine++;
 			eListLine++;
-			Rect position85 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position85, "Qキー");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "Qキー");
 			eListLine++;
-			Rect position86 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position86, ": メニューに戻る");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), ": メニューに戻る");
 			eListLine++;
 			eListLine++;
-			Rect position87 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position87, "矢印キー上下");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "矢印キー上下");
 			eListLine++;
-			Rect position88 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position88, ": 鈍速前後移動");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), ": 鈍速前後移動");
 			eListLine++;
-			Rect position89 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position89, " (レベル2〜)");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), " (レベル2〜)");
 			return;
 		}
 		if (selected == 99)
 		{
-			Rect position90 = new Rect(525f, 10f, 300f, 50f);
-			GUI.Label(position90, "クレジット");
-			Rect position91 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position91, "制作");
+			GUI.Label(new Rect(525f, 10f, 300f, 50f), "クレジット");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "制作");
 			eListLine++;
-			Rect position92 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position92, "ミナト");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ミナト");
 			eListLine++;
 			eListLine++;
-			Rect position93 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position93, "BGM & 効果音");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "BGM & 効果音");
 			eListLine++;
-			Rect position94 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position94, "音の杜");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "音の杜");
 			eListLine++;
-			Rect position95 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position95, "マッチメーカーズ");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "マッチメーカーズ");
 			eListLine++;
-			Rect position96 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position96, "魔王魂");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "魔王魂");
 			eListLine++;
-			Rect position97 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position97, "WEB WAVE LIB");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "WEB WAVE LIB");
 			eListLine++;
-			Rect position98 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position98, "煉獄庭園");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "煉獄庭園");
 			eListLine++;
 			eListLine++;
-			Rect position99 = new Rect((float)eListPositionX - 15f, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position99, "ボイス");
+			GUI.Label(new Rect(eListPositionX - 15f, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ボイス");
 			eListLine++;
-			Rect position100 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-			GUI.Label(position100, "ソラノ カナデ");
+			GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ソラノ カナデ");
 		}
 	}
 
@@ -724,128 +598,107 @@ public class StageSelectJp : MonoBehaviour
 			if (RuntimeServices.EqualityOperator(value, 1))
 			{
 				eListLine++;
-				Rect position = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position, "スロー");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "スロー");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 2))
 			{
 				eListLine++;
-				Rect position2 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position2, "ノーマル");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ノーマル");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 3))
 			{
 				eListLine++;
-				Rect position3 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position3, "フォール");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "フォール");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 4))
 			{
 				eListLine++;
-				Rect position4 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position4, "カニアルキ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "カニアルキ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 5))
 			{
 				eListLine++;
-				Rect position5 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position5, "クイック");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "クイック");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 6))
 			{
 				eListLine++;
-				Rect position6 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position6, "アフロ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "アフロ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 7))
 			{
 				eListLine++;
-				Rect position7 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position7, "タワー");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "タワー");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 8))
 			{
 				eListLine++;
-				Rect position8 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position8, "シールド");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "シールド");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 9))
 			{
 				eListLine++;
-				Rect position9 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position9, "ヘンムキ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ヘンムキ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 10))
 			{
 				eListLine++;
-				Rect position10 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position10, "ビッグ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ビッグ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 11))
 			{
 				eListLine++;
-				Rect position11 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position11, "ワープ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ワープ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 12))
 			{
 				eListLine++;
-				Rect position12 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position12, "モウモク");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "モウモク");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 13))
 			{
 				eListLine++;
-				Rect position13 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position13, "バード");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "バード");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 14))
 			{
 				eListLine++;
-				Rect position14 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position14, "ゾンビ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ゾンビ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 15))
 			{
 				eListLine++;
-				Rect position15 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position15, "ベトベト");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ベトベト");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 16))
 			{
 				eListLine++;
-				Rect position16 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position16, "スピン");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "スピン");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 17))
 			{
 				eListLine++;
-				Rect position17 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position17, "ブラックホール");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ブラックホール");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 18))
 			{
 				eListLine++;
-				Rect position18 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position18, "ビームウォール");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ビームウォール");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 19))
 			{
 				eListLine++;
-				Rect position19 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position19, "サイドステップ");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "サイドステップ");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 20))
 			{
 				eListLine++;
-				Rect position20 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position20, "ライト");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ライト");
 			}
 			else if (RuntimeServices.EqualityOperator(value, 21))
 			{
 				eListLine++;
-				Rect position21 = new Rect((float)eListPositionX, (float)eListPositionY + (float)eListHabaY * (float)eListLine, (float)eListSizeX, (float)eListSizeY);
-				GUI.Label(position21, "ファントム");
+				GUI.Label(new Rect(eListPositionX, eListPositionY + eListHabaY * eListLine, eListSizeX, eListSizeY), "ファントム");
 			}
 			index++;
 		}
