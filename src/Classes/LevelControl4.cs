@@ -105,24 +105,24 @@ public class LevelControl4 : MonoBehaviour
         switch (StageSelect.buttonOnFlag)
         {
             case 24:
-                this.nextTime = ((Array)new int[]{0, 9, 6, 7, 4, 15, 7, 6, 5, 8, 5, 6, 8, 19, 7, 6, 7, 5, 7, 4, 6, 7, 6, 5, 3});
-                this.nextEnemy = ((Array)new int[]{2, 2, 2, 4, 4, 18, 2, 10, 4, 18, 4, 2, 5, 3, 18, 10, 5, 4, 18, 3, 5, 18, 10, 4, 3});
+                this.nextTime = new int[]{0, 9, 6, 7, 4, 15, 7, 6, 5, 8, 5, 6, 8, 19, 7, 6, 7, 5, 7, 4, 6, 7, 6, 5, 3};
+                this.nextEnemy = new int[]{2, 2, 2, 4, 4, 18, 2, 10, 4, 18, 4, 2, 5, 3, 18, 10, 5, 4, 18, 3, 5, 18, 10, 4, 3};
                 break;
             case 25:
-                this.nextTime = ((Array)new int[]{0, 6, 5, 8, 5, 16, 9, 4, 4, 8, 7, 8, 15, 5, 7, 6, 8, 7, 4, 8, 6, 4, 8, 6, 6});
-                this.nextEnemy = ((Array)new int[]{7, 18, 6, 18, 6, 19, 7, 15, 6, 19, 18, 7, 14, 19, 18, 15, 7, 6, 13, 18, 19, 19, 7, 13, 6});
+                this.nextTime = new int[]{0, 6, 5, 8, 5, 16, 9, 4, 4, 8, 7, 8, 15, 5, 7, 6, 8, 7, 4, 8, 6, 4, 8, 6, 6};
+                this.nextEnemy = new int[]{7, 18, 6, 18, 6, 19, 7, 15, 6, 19, 18, 7, 14, 19, 18, 15, 7, 6, 13, 18, 19, 19, 7, 13, 6};
                 break;
             case 26:
-                this.nextTime = ((Array)new int[]{0, 19, 9, 19, 2, 6, 6, 7, 15, 1, 6, 5, 6, 6, 6, 8, 6, 7, 6, 5});
-                this.nextEnemy = ((Array)new int[]{1, 1, 8, 20, 1, 20, 1, 1, 20, 3, 1, 8, 20, 1, 2, 3, 20, 1, 2, 2});
+                this.nextTime = new int[]{0, 19, 9, 19, 2, 6, 6, 7, 15, 1, 6, 5, 6, 6, 6, 8, 6, 7, 6, 5};
+                this.nextEnemy = new int[]{1, 1, 8, 20, 1, 20, 1, 1, 20, 3, 1, 8, 20, 1, 2, 3, 20, 1, 2, 2};
                 break;
             case 27:
-                this.nextTime = ((Array)new int[]{5, 5, 8, 6, 9, 3, 5, 7, 7, 7, 8, 6, 9, 7, 6, 8, 7, 6, 8, 6});
-                this.nextEnemy = ((Array)new int[]{1, 20, 3, 1, 18, 20, 1, 20, 15, 18, 1, 20, 10, 3, 18, 20, 10, 18, 3, 18});
+                this.nextTime = new int[]{5, 5, 8, 6, 9, 3, 5, 7, 7, 7, 8, 6, 9, 7, 6, 8, 7, 6, 8, 6};
+                this.nextEnemy = new int[]{1, 20, 3, 1, 18, 20, 1, 20, 15, 18, 1, 20, 10, 3, 18, 20, 10, 18, 3, 18};
                 break;
             case 28:
-                this.nextTime = ((Array)new int[]{0, 5, 6, 7, 6, 6, 6, 10, 4, 6, 5, 5, 15, 6, 6, 8, 3, 6, 6, 6, 9, 3, 2, 4, 5});
-                this.nextEnemy = ((Array)new int[]{10, 11, 9, 18, 5, 19, 11, 10, 12, 9, 5, 18, 7, 9, 18, 12, 11, 19, 7, 18, 5, 18, 18, 10, 7});
+                this.nextTime = new int[]{0, 5, 6, 7, 6, 6, 6, 10, 4, 6, 5, 5, 15, 6, 6, 8, 3, 6, 6, 6, 9, 3, 2, 4, 5};
+                this.nextEnemy = new int[]{10, 11, 9, 18, 5, 19, 11, 10, 12, 9, 5, 18, 7, 9, 18, 12, 11, 19, 7, 18, 5, 18, 18, 10, 7};
                 break;
             case 29:
                 this.LControl4b.enabled = true;

@@ -192,19 +192,19 @@ public class LevelControl3B : MonoBehaviour
 			if (nextEnemy != 2) {
 			x = UnityEngine.Random.value*24 - 12 + player.position.x;  //敵の初期出現距離
 			z = UnityEngine.Random.value*24 - 12 + player.position.z;  //敵の初期出現距離
-			float i;
+			float distance;
 			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z));
-			i = Vector3.Distance(spawnPosition, player.position);
-			if ( !(i <= 8) ) {
+			distance = Vector3.Distance(spawnPosition, player.position);
+			if ( !(distance <= 8) ) {
 				break ;
 			}
 		} else {
 			x = UnityEngine.Random.value*30 - 15 + player.position.x;  //敵の初期出現距離
 			z = UnityEngine.Random.value*30 - 15 + player.position.z;  //敵の初期出現距離
-			float n;
+			float distance;
 			var spawnPosition = new Vector3(RuntimeServices.UnboxSingle(x),1, RuntimeServices.UnboxSingle(z));
-			n = Vector3.Distance(spawnPosition, player.position);
-			if ( !(n <= 12) ) {
+			distance = Vector3.Distance(spawnPosition, player.position);
+			if ( !(distance <= 12) ) {
 				break ;
 			}
 		}

@@ -148,14 +148,14 @@ public class LevelControl5B : MonoBehaviour
 
   public virtual void EnemyInstant()
   {
-    float i;
+    float distance;
 
     while (true)
     {
       x = Random.value * 30 - 15 + player.position.x;
       z = Random.value * 30 - 15 + player.position.z;
-      i = Vector3.Distance(new Vector3((float) x, 1, (float) z), player.position);
-      if (i > 12)
+      distance = Vector3.Distance(new Vector3((float) x, 1, (float) z), player.position);
+      if (distance > 12)
       {
         break;
       }

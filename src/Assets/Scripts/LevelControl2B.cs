@@ -121,8 +121,8 @@ public class LevelControl2B : MonoBehaviour {
 				x = 0f;
 				z = -10.5f;
 			}
-			var i =Vector3.Distance(new Vector3((float)x,1,(float)z),player.position);
-			if (i>10) break;
+			var distance =Vector3.Distance(new Vector3((float)x,1,(float)z),player.position);
+			if (distance>10) break;
 		}
 		switch(System.Convert.ToInt32(nextEnemy[enemyNo])){
 			case 1:	// 大型

@@ -56,34 +56,33 @@ public class LevelControl5 : MonoBehaviour
 	{
 		cameraControl = (CameraControl) FindObjectOfType(typeof(CameraControl));
 		kihonTime = Time.time;
-		int i = StageSelect.buttonOnFlag;
-		if (i == 30) {
-			nextTime = ((Array)(System.Array)new int[]{0, 5, 4, 6, 16, 4, 4, 6, 7, 5, 7, 5, 4, 7, 3, 7, 6, 5, 6, 5, 7, 4, 5, 6, 5});
-			nextEnemy = ((Array)(System.Array)new int[]{19, 17, 5, 16, 21, 4, 10, 4, 21, 15, 19, 10, 16, 21, 5, 17, 15, 21, 5, 21, 16, 4, 19, 17, 5});
+		if (StageSelect.buttonOnFlag == 30) {
+			nextTime = new int[]{0, 5, 4, 6, 16, 4, 4, 6, 7, 5, 7, 5, 4, 7, 3, 7, 6, 5, 6, 5, 7, 4, 5, 6, 5};
+			nextEnemy = new int[]{19, 17, 5, 16, 21, 4, 10, 4, 21, 15, 19, 10, 16, 21, 5, 17, 15, 21, 5, 21, 16, 4, 19, 17, 5};
 		}
-		else if (i == 31) {
-			nextTime = ((Array)(System.Array)new int[]{0, 8, 4, 1, 1, 8, 5, 4, 4, 6, 6, 5, 4, 6, 6, 7, 4, 3, 6, 5, 4, 4, 5, 5, 4});
-			nextEnemy = ((Array)(System.Array)new int[]{22, 4, 7, 8, 13, 22, 6, 6, 7, 18, 22, 22, 13, 18, 4, 22, 7, 8, 22, 6, 22, 8, 13, 18, 22});
+		else if (StageSelect.buttonOnFlag == 31) {
+			nextTime = new int[]{0, 8, 4, 1, 1, 8, 5, 4, 4, 6, 6, 5, 4, 6, 6, 7, 4, 3, 6, 5, 4, 4, 5, 5, 4};
+			nextEnemy = new int[]{22, 4, 7, 8, 13, 22, 6, 6, 7, 18, 22, 22, 13, 18, 4, 22, 7, 8, 22, 6, 22, 8, 13, 18, 22};
 		}
-		else if (i == 32) {
-			nextTime = ((Array)(System.Array)new int[]{0, 5, 3, 5, 6, 4, 3, 5, 5, 3, 5, 4, 4, 5, 3, 3, 2, 4, 3, 2, 2, 3, 2, 2, 4});
-			nextEnemy = ((Array)(System.Array)new int[]{21, 3, 11, 22, 19, 5, 22, 21, 22, 17, 5, 3, 11, 22, 3, 19, 21, 5, 22, 17, 3, 11, 19, 22, 3});
+		else if (StageSelect.buttonOnFlag == 32) {
+			nextTime = new int[]{0, 5, 3, 5, 6, 4, 3, 5, 5, 3, 5, 4, 4, 5, 3, 3, 2, 4, 3, 2, 2, 3, 2, 2, 4};
+			nextEnemy = new int[]{21, 3, 11, 22, 19, 5, 22, 21, 22, 17, 5, 3, 11, 22, 3, 19, 21, 5, 22, 17, 3, 11, 19, 22, 3};
 		}
-		else if (i == 33) {
-			nextTime = ((Array)(System.Array)new int[]{0, 2, 3, 6, 4, 6, 4, 2, 3, 6, 6, 5, 1, 6, 4, 4, 4, 5, 5, 4, 6, 5, 5, 5, 3});
-			nextEnemy = ((Array)(System.Array)new int[]{13, 3, 21, 11, 15, 8, 5, 18, 18, 21, 4, 14, 3, 19, 17, 15, 19, 16, 21, 6, 12, 4, 13, 9, 5});
+		else if (StageSelect.buttonOnFlag == 33) {
+			nextTime = new int[]{0, 2, 3, 6, 4, 6, 4, 2, 3, 6, 6, 5, 1, 6, 4, 4, 4, 5, 5, 4, 6, 5, 5, 5, 3};
+			nextEnemy = new int[]{13, 3, 21, 11, 15, 8, 5, 18, 18, 21, 4, 14, 3, 19, 17, 15, 19, 16, 21, 6, 12, 4, 13, 9, 5};
 		}
-		else if (i == 34) {
-			nextTime = ((Array)(System.Array)new int[]{0, 1, 2, 4, 3, 5, 5, 5, 2, 1, 4, 4, 5, 3, 7, 5, 3, 5, 4, 5, 3, 5, 6, 7, 6, 7, 6, 6, 2, 2});
-			nextEnemy = ((Array)(System.Array)new int[]{6, 4, 6, 8, 16, 6, 21, 15, 14, 13, 9, 13, 19, 19, 15, 10, 7, 18, 12, 11, 12, 3, 7, 10, 21, 4, 1, 5, 5, 17});
+		else if (StageSelect.buttonOnFlag == 34) {
+			nextTime = new int[]{0, 1, 2, 4, 3, 5, 5, 5, 2, 1, 4, 4, 5, 3, 7, 5, 3, 5, 4, 5, 3, 5, 6, 7, 6, 7, 6, 6, 2, 2};
+			nextEnemy = new int[]{6, 4, 6, 8, 16, 6, 21, 15, 14, 13, 9, 13, 19, 19, 15, 10, 7, 18, 12, 11, 12, 3, 7, 10, 21, 4, 1, 5, 5, 17};
 		}
-		else if (i == 35) {
+		else if (StageSelect.buttonOnFlag == 35) {
 			LControl5b.enabled = true;
 			enabled = false;
 		}
-		else if (i == 2) {
-			nextTime = ((Array)(System.Array)new int[]{0, 99999});
-			nextEnemy = ((Array)(System.Array)new int[]{2, 2});
+		else if (StageSelect.buttonOnFlag == 2) {
+			nextTime = new int[]{0, 99999};
+			nextEnemy = new int[]{2, 2};
 		}
 		enemyKazu = nextTime.length;
 		if (StageSelect.buttonOnFlag == 2)
@@ -185,37 +184,37 @@ public class LevelControl5 : MonoBehaviour
 	}
 	public virtual void EnemyRandom()
 	{
-		int i;
+		int enemyType;
 		while (true) {
-			i = (int) (Random.value * 22);
+			enemyType = (int) (Random.value * 22);
 			if (rest < 10) {
-				if (i != 20 && i != 22 && i != 0)
+				if (enemyType != 20 && enemyType != 22 && enemyType != 0)
 					break;
 			}
 			else if (rest < 20) {
-				if (i != 20 && i != 22 && i > 3)
+				if (enemyType != 20 && enemyType != 22 && enemyType > 3)
 					break;
 			}
 			else if (rest < 30) {
-				if (i == 20)
-					i = 17;
-				if (i == 1)
-					i = 15;
-				if (i != 20 && i != 22 && i > 3)
+				if (enemyType == 20)
+					enemyType = 17;
+				if (enemyType == 1)
+					enemyType = 15;
+				if (enemyType != 20 && enemyType != 22 && enemyType > 3)
 					break;
 			}
 			else {
-				if (i == 20)
-					i = 17;
-				if (i == 2)
-					i = 15;
-				if (i == 1)
-					i = 5;
-				if (i != 20 && i != 22 && i > 3)
+				if (enemyType == 20)
+					enemyType = 17;
+				if (enemyType == 2)
+					enemyType = 15;
+				if (enemyType == 1)
+					enemyType = 5;
+				if (enemyType != 20 && enemyType != 22 && enemyType > 3)
 					break;
 			}
 		}
-		nextEnemy[enemyNo] = i;
+		nextEnemy[enemyNo] = enemyType;
 	}
 	public virtual void TimeRandom()
 	{
@@ -228,8 +227,8 @@ public class LevelControl5 : MonoBehaviour
 		while (true) {
 			x = Random.value * 30 - 15 + player.position.x;
 			z = Random.value * 30 - 15 + player.position.z;
-			float i = Vector3.Distance(new Vector3((float)x, 1, (float)z), player.position);
-			if (i > 10) {
+			float distance = Vector3.Distance(new Vector3((float)x, 1, (float)z), player.position);
+			if (distance > 10) {
 				break;
 			}
 		}

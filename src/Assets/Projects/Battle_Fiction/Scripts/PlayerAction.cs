@@ -105,8 +105,8 @@ public class PlayerAction: MonoBehaviour {
 		posi.y = transform.position.y;
 		posi.z = transform.position.z;
 		if(ammo0>0){
-			Transform i = (Transform)Instantiate(bullet0,posi,transform.rotation);
-			i.transform.Translate( Vector3.forward * 0.5f);		// 銃口のずれ　右->右　に
+			Transform bullet = (Transform)Instantiate(bullet0,posi,transform.rotation);
+			bullet.transform.Translate( Vector3.forward * 0.5f);		// 銃口のずれ　右->右　に
 			audio.PlayOneShot(shoot0);
 			ammo0--;}
 		//弾切れ時
@@ -125,8 +125,8 @@ public class PlayerAction: MonoBehaviour {
 		posi.y = transform.position.y;
 		posi.z = transform.position.z;	
 		if(ammo1>0){
-			Transform i = (Transform)Instantiate(bullet1,posi,transform.rotation);
-			i.transform.Translate( Vector3.forward * 0.5f);		// 銃口のずれ　右->右　に
+			Transform bullet = (Transform)Instantiate(bullet1,posi,transform.rotation);
+			bullet.transform.Translate( Vector3.forward * 0.5f);		// 銃口のずれ　右->右　に
 			audio.PlayOneShot(shoot1);
 			ammo1--;}
 		//弾切れ時
