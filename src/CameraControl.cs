@@ -58,11 +58,11 @@ public class CameraControl : MonoBehaviour
 
 	public virtual int CameraNumbering()
 	{
-		int babu = 0;
+		int cameraNumber = 0;
 		if (RuntimeServices.EqualityOperator(cameraFlag[3], 1) && cameraTotal == 1)
 		{
 			cameraFlag[2] = 1;
-			babu = 2;
+			cameraNumber = 2;
 		}
 		else
 		{
@@ -71,13 +71,13 @@ public class CameraControl : MonoBehaviour
 				if (RuntimeServices.EqualityOperator(cameraFlag[n], 0))
 				{
 					cameraFlag[n] = 1;
-					babu = n;
-					return babu;
+					cameraNumber = n;
+					return cameraNumber;
 				}
 			}
-			babu = 0;
+			cameraNumber = 0;
 		}
-		return babu;
+		return cameraNumber;
 	}
 
 	public virtual void CameraSpawn(int no)
