@@ -433,7 +433,7 @@ public static class Scenes
 		LBShot2behavier shot = Inspector(go.AddComponent<LBShot2behavier>());
 		shot.moveSpeed = moveSpeed;
 		shot.hit1Particle = fire;
-		shot.LBShit1Particle = selfBomb;
+		shot.LBShot1Particle = selfBomb;
 		return go.transform;
 	}
 

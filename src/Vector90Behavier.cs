@@ -95,15 +95,15 @@ public class Vector90Behavier : MonoBehaviour
 		if (other.tag == "Obstacle")
 		{
 			object obstacle = other.GetComponent(typeof(Transform));
-			object distanceX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
-			float myZ = transform.position.z;
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", distanceX, 0)) && myZ < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", distanceX, 0)) && myZ > 0)
+			object offsetX = RuntimeServices.InvokeBinaryOperator("op_Subtraction", transform.position.x, UnityRuntimeServices.GetProperty(UnityRuntimeServices.GetProperty(obstacle, "position"), "x"));
+			float z = transform.position.z;
+			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", offsetX, 0)) && z < 0 || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", offsetX, 0)) && z > 0)
 			{
-				transform.Translate((float)((1f * moveSpeed) * Time.deltaTime) * (Vector3.left));
+				transform.Translate(((1f * moveSpeed) * Time.deltaTime) * (Vector3.left));
 			}
 			else
 			{
-				transform.Translate((float)((1f * moveSpeed) * Time.deltaTime) * (Vector3.right));
+				transform.Translate(((1f * moveSpeed) * Time.deltaTime) * (Vector3.right));
 			}
 		}
 	}

@@ -125,8 +125,8 @@ public class ZombieBehavier : MonoBehaviour
     public void OnTriggerStay(Collider other){
 
         if(other.tag == "Obstacle"){
-            Transform t = other.GetComponent<Transform>();
-            if(transform.position.x - t.position.x < 0 && transform.position.z < 0 || transform.position.x - t.position.x > 0 && transform.position.z > 0){
+            Transform obstacle = other.GetComponent<Transform>();
+            if(transform.position.x - obstacle.position.x < 0 && transform.position.z < 0 || transform.position.x - obstacle.position.x > 0 && transform.position.z > 0){
                 transform.Translate(Vector3.left*moveSpeed*Time.deltaTime);
             }else{
                 transform.Translate(Vector3.right*moveSpeed*Time.deltaTime);

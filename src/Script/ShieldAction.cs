@@ -104,8 +104,8 @@ public class ShieldAction : MonoBehaviour {
 		// シールドオンかつバリアに当たった時
 		if (other.tag == "Obstacle") {
 			// バリアのtransformかつx軸を取得する
-			var Wall = (Transform)other.GetComponent(typeof(Transform));
-			var offsetX = transform.position.x - Wall.position.x;
+			var obstacle = (Transform)other.GetComponent(typeof(Transform));
+			var offsetX = transform.position.x - obstacle.position.x;
 			var z = transform.position.z;
 			
 			// X右方にバリアがありかつ左側にモンスターがい場合：左方に移動

@@ -104,11 +104,11 @@ public class Kuttukibehavier : MonoBehaviour {
 		//もし障害物だったら
 		   if(other.tag=="Obstacle"){
 		//transform処理を差し込んで変数化
-			var otherTransform= other.GetComponent<Transform>();
+			var obstacle= other.GetComponent<Transform>();
 		//障害物よりX座標が大きかったら左側に、小さかったら右側に避ける
-			var diffPosX = transform.position.x -otherTransform.position.x;
-			var posZ =transform.position.z;
-			if(diffPosX < 0 && posZ <0||(diffPosX >0)&&posZ >0){
+			var offsetX = transform.position.x -obstacle.position.x;
+			var z =transform.position.z;
+			if(offsetX < 0 && z <0||(offsetX >0)&&z >0){
 			transform.Translate (Vector3.left * moveSpeed * Time.deltaTime);
 			}else{transform.Translate (Vector3.right * moveSpeed * Time.deltaTime);}
 		}

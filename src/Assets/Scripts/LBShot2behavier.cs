@@ -24,7 +24,7 @@ public class LBShot2behavier : MonoBehaviour {
 	//死ぬときのparticle
 	public Transform hit1Particle;
 	//近くにいるときに消えるparticle
-	public Transform LBShit1Particle;
+	public Transform LBShot1Particle;
 	//弱点ショット音
 	public AudioClip hit0;
 	//攻撃被弾音
@@ -77,7 +77,7 @@ public class LBShot2behavier : MonoBehaviour {
 		//爆発音
 		GetComponent<AudioSource>().PlayOneShot(hit1);
 		//エフェクトを出す
-		Instantiate(LBShit1Particle, transform.position, transform.rotation);
+		Instantiate(LBShot1Particle, transform.position, transform.rotation);
 		//ダメージを与える
 		target.GetComponent<PlayerDamage>().ApplyDamage(attackDamage);
 		//アタリ判定を消す

@@ -69,12 +69,12 @@ public class TowerAction : MonoBehaviour
 	///</summary>
 	public virtual void OnTriggerStay (Collider other) {
 		if (other.tag == "Obstacle") {//壁・車などの場合
-				Transform objPos = other.GetComponent<Transform>();
-				float crossPoint = transform.position.x - objPos.position.x;
+				Transform obstacle = other.GetComponent<Transform>();
+				float offsetX = transform.position.x - obstacle.position.x;
 
-				float thisPosZ = transform.position.z;
+				float z = transform.position.z;
 
-				if((crossPoint < 0 && thisPosZ < 0) || (crossPoint > 0 && thisPosZ > 0)){ //3
+				if((offsetX < 0 && z < 0) || (offsetX > 0 && z > 0)){ //3
 					transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
 				}else{//4	
 					transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
