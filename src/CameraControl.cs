@@ -374,7 +374,7 @@ public class CameraControl : MonoBehaviour
 		// 死んだときに呼ばれる,座標をずらす
 		if (no == 1 || no == 3)
 		{
-			switch ((int)sum)
+			switch (sum)
 			{
 				case 0:
 					if (sumMid > 0 && sumUp > 0)
@@ -413,7 +413,7 @@ public class CameraControl : MonoBehaviour
 		}
 		else if (no == 2 || no == 4)
 		{
-			switch ((int)sumMid)
+			switch (sumMid)
 			{
 				case 0:
 					if (sum > 0 && sumUp > 0)
@@ -449,7 +449,7 @@ public class CameraControl : MonoBehaviour
 		}
 		else if (no == 5 || no == 6)
 		{
-			switch ((int)sumUp)
+			switch (sumUp)
 			{
 				case 0:
 					if (sum > 0 && sumMid > 0)

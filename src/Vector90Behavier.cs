@@ -47,7 +47,7 @@ public class Vector90Behavier : MonoBehaviour
 				TextureChange.aseFlag = true;
 			}
 		}
-		switch ((int)random)
+		switch (random)
 		{
 			case 1:
 				if (taoreFlag)
@@ -110,7 +110,7 @@ public class Vector90Behavier : MonoBehaviour
 
 	public virtual IEnumerator ApplyDamage(int damage, int shootNo)
 	{
-		switch ((int)shootNo)
+		switch (shootNo)
 		{
 			case 0:
 				audio.PlayOneShot(hit0);

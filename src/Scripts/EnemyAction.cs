@@ -13,7 +13,7 @@ target = GameObject.FindWithTag("Player").transform;}
 	
 	public	virtual	void FixedUpdate() {
 		if (! deathFlag) {
-			transform.LookAt(new Vector3(target.position.x, (float)transform.position.y, target.position.z));
+			transform.LookAt(new Vector3(target.position.x, transform.position.y, target.position.z));
 			transform.Translate((Vector3.forward * moveSpeed) * Time.deltaTime);
 		}
 	}

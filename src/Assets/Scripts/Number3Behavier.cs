@@ -161,7 +161,7 @@ public class Number3Behavier : MonoBehaviour
 
                 Instantiate(fireParticle, transform.position, transform.rotation);
                 GetComponent<AudioSource>().PlayOneShot(bomb);
-                yield return new WaitForSeconds((float)1);
+                yield return new WaitForSeconds(1);
                 Die();
                 dead = true;
                 LevelControl4B.numbersLife -= damage;
